@@ -1,0 +1,18 @@
+using FaceRecognitionProxy.DomanObject; 
+using DRAREREX.Misc;
+
+namespace RecognitionServer.DomanObject.Mappers
+{
+ public class FaceServerMsgMapper : AbstactMsgMapper<FaceServer>
+ {
+  private const string IP_ADDRESS = "ip_address";
+  private const string PATH_FORMAT = "http://{0}:8000/Face/RecognitionService";
+  protected override FaceServer DoLoad(Msg msg)
+  {
+   return new FaceServer
+          {
+           Url = string.Format(PATH_FORMAT, msg.GetParam(IP_ADDRESS)),
+          };
+  }
+ }
+}

@@ -1,0 +1,75 @@
+using System;
+
+using DRAREREX.Misc;
+
+using RecognitionServer.Helpers;
+using RecognitionServer.Job;
+
+using Drarerex.FaceRecognition.Common.Facade;
+
+namespace RecognitionServer.Implementation
+{
+	class RequestManager : AbstractProtocolManager
+	{
+		#region implementation
+
+		AddProtocolJob _job;
+
+		public override void Add(ProtocolData entity)
+		{
+			StartAndWait<ProtocolData, AddProtocolInput>(new CreateFirJob() { CreateOnCompletion = true }, entity);
+		}
+
+		public override void CompleteAdd(ProtocolData entity)
+		{
+			// A request needs RequestDetails to hold its search state and results, so completing
+			// without them is rejected.
+			if (entity.GetFirstDetail<RequestDetails>() == null)
+				throw new ArgumentException();
+
+			StartAndWait<ProtocolData, AddProtocolInput>(new CompleteFirJob(true), entity, onFirComplete);
+		}
+
+		#endregion
+
+		#region implementation
+
+		void onFirComplete(object sender, ContainingEventArgs<AddProtocolInput> e)
+		{
+			// _job is a single field, so overlapping completions on one manager overwrite it and
+			// onRequestComplete reads whichever job was started last.
+			_job = new AddProtocolJob(this);
+			_job.OnJobComplete += onRequestComplete;
+			_job.OnJobComplete += OnJobComplete;
+			_job.Start(Server, e.Data);
+		}
+
+		/// <summary>
+		/// The details are written back to the database whether the search succeeded, was cancelled
+		/// or failed; only success raises Modified.
+		/// </summary>
+		void onRequestComplete(object sender, JobResultArgs e)
+		{
+			RequestDetails d = _job.Param.Protocol.GetFirstDetail<RequestDetails>();
+			d.Status.Duration = _job.SearchState.Duration;
+
+			if (e.IsError == false)
+			{
+				d.Status.CheckedItems = d.Status.TotalItems = _job.TotalCheckedFirs;
+				d.State = ESearchState.Ok;
+			}
+			else
+			{
+				// Cancellation arrives wrapped, so the inner exception decides between Cancelled
+				// and Error.
+				d.State = (e.Error.InnerException is CancelledException) ? ESearchState.Cancelled : ESearchState.Error;
+			}
+
+			StartAndWait<AddProtocolInput, ProtocolData>(new AddProtocolJob(DbRecognition), _job.Param);
+
+			if (e.IsError == false)
+				this.Call(CallOnModified, _job.Param.Protocol);
+		}
+		#endregion
+	}
+}
