@@ -1,4 +1,3 @@
-using EmuPluginSettings;
 using Recognition.Process.Interface;
 using RecognitionContracts;
 using System;

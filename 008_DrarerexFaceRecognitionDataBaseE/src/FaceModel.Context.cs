@@ -1,7 +1,7 @@
 namespace Drarerex.FaceRecognition.DataBase.EF
 {
-	using System.Data.Objects;
-	using System.Data.EntityClient;
+	using System.Data.Entity.Core.Objects;
+	using System.Data.Entity.Core.EntityClient;
 	
 	/// <summary>
 	/// Object context over the FaceModel entity sets; the container name passed to each base

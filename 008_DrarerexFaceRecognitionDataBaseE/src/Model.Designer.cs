@@ -8,8 +8,8 @@ namespace Drarerex.FaceRecognition.DataBase.EF
     /// </KeyProperties>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FaceModel", Name="GroupList")]
-    public class GroupList : global::System.Data.Objects.DataClasses.EntityObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDomainObject<Drarerex.FaceRecognition.Common.Facade.MatchList>, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDeletedObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IGuidableDomainObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FaceModel", Name="GroupList")]
+    public class GroupList : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDomainObject<Drarerex.FaceRecognition.Common.Facade.MatchList>, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDeletedObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IGuidableDomainObject
     {
         #region Factory Method
         /// <summary>
@@ -37,7 +37,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// true
         /// </KeyProperty>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Guid id
         {
             get
@@ -49,7 +49,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
                 if (_id != value)
                 {
                     ReportPropertyChanging("id");
-                    _id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("id");
                 }
             }
@@ -61,7 +61,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for name in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String name
         {
             get
@@ -71,7 +71,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("name");
-                _name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("name");
             }
         }
@@ -82,7 +82,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for info in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String info
         {
             get
@@ -92,7 +92,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("info");
-                _info = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _info = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("info");
             }
         }
@@ -103,7 +103,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for deleted in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.Nullable<global::System.DateTime> deleted
         {
             get
@@ -113,7 +113,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("deleted");
-                _deleted = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _deleted = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("deleted");
             }
         }
@@ -126,21 +126,21 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// <summary>
         /// There are no comments for Users in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FaceModel", "UserGroup", "Users")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FaceModel", "UserGroup", "Users")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<Users> Users
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<Users> Users
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Users>("FaceModel.UserGroup", "Users");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Users>("FaceModel.UserGroup", "Users");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Users>("FaceModel.UserGroup", "Users", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Users>("FaceModel.UserGroup", "Users", value);
                 }
             }
         }
@@ -173,8 +173,8 @@ namespace Drarerex.FaceRecognition.DataBase.EF
     /// </KeyProperties>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FaceModel", Name="ProtocolFirs")]
-    public class ProtocolFirs : global::System.Data.Objects.DataClasses.EntityObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDomainObject<Drarerex.FaceRecognition.Common.Facade.FirData>, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IGuidableDomainObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FaceModel", Name="ProtocolFirs")]
+    public class ProtocolFirs : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDomainObject<Drarerex.FaceRecognition.Common.Facade.FirData>, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IGuidableDomainObject
     {
         #region Factory Method
         /// <summary>
@@ -210,7 +210,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// true
         /// </KeyProperty>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Guid id
         {
             get
@@ -222,7 +222,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
                 if (_id != value)
                 {
                     ReportPropertyChanging("id");
-                    _id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("id");
                 }
             }
@@ -234,7 +234,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for parent_id in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Guid parent_id
         {
             get
@@ -244,7 +244,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("parent_id");
-                _parent_id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _parent_id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("parent_id");
             }
         }
@@ -255,17 +255,17 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for data in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Byte[] data
         {
             get
             {
-                return global::System.Data.Objects.DataClasses.StructuralObject.GetValidValue(_data);
+                return global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.GetValidValue(_data);
             }
             set
             {
                 ReportPropertyChanging("data");
-                _data = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _data = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("data");
             }
         }
@@ -276,7 +276,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for tags in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String tags
         {
             get
@@ -286,7 +286,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("tags");
-                _tags = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _tags = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("tags");
             }
         }
@@ -297,7 +297,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for vendor in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String vendor
         {
             get
@@ -307,7 +307,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("vendor");
-                _vendor = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _vendor = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("vendor");
             }
         }
@@ -318,7 +318,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for version in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String version
         {
             get
@@ -328,7 +328,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("version");
-                _version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("version");
             }
         }
@@ -339,7 +339,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for confidence in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Double confidence
         {
             get
@@ -349,7 +349,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("confidence");
-                _confidence = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _confidence = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("confidence");
             }
         }
@@ -366,16 +366,16 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FaceModel", "FK_ProtocolFirs_Protocols", "Protocols")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FaceModel", "FK_ProtocolFirs_Protocols", "Protocols")]
         public Protocols Protocols
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols").Value = value;
             }
         }
         /// <summary>
@@ -383,17 +383,17 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<Protocols> ProtocolsReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Protocols> ProtocolsReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Protocols>("FaceModel.FK_ProtocolFirs_Protocols", "Protocols", value);
                 }
             }
         }
@@ -433,8 +433,8 @@ namespace Drarerex.FaceRecognition.DataBase.EF
     /// </KeyProperties>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FaceModel", Name="ProtocolPhotos")]
-    public class ProtocolPhotos : global::System.Data.Objects.DataClasses.EntityObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDomainObject<Drarerex.FaceRecognition.Common.Facade.ImageData>, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IGuidableDomainObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FaceModel", Name="ProtocolPhotos")]
+    public class ProtocolPhotos : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IDomainObject<Drarerex.FaceRecognition.Common.Facade.ImageData>, global::Drarerex.FaceRecognition.DataBase.EF.Interface.IGuidableDomainObject
     {
         #region Factory Method
         /// <summary>
@@ -464,7 +464,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// true
         /// </KeyProperty>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Guid id
         {
             get
@@ -476,7 +476,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
                 if (_id != value)
                 {
                     ReportPropertyChanging("id");
-                    _id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("id");
                 }
             }
@@ -488,7 +488,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for parent_id in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Guid parent_id
         {
             get
@@ -498,7 +498,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             set
             {
                 ReportPropertyChanging("parent_id");
-                _parent_id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _parent_id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("parent_id");
             }
         }
@@ -509,17 +509,17 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// There are no comments for data in the schema.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Byte[] data
         {
             get
             {
-                return global::System.Data.Objects.DataClasses.StructuralObject.GetValidValue(_data);
+                return global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.GetValidValue(_data);
             }
             set
             {
                 ReportPropertyChanging("data");
-                _data = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _data = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("data");
             }
         }
@@ -535,16 +535,16 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FaceModel", "FK_ProtocolPhotos_Protocols", "Protocols")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FaceModel", "FK_ProtocolPhotos_Protocols", "Protocols")]
         public Protocols Protocols
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols").Value = value;
             }
         }
         /// <summary>
@@ -552,17 +552,17 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<Protocols> ProtocolsReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<Protocols> ProtocolsReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Protocols>("FaceModel.FK_ProtocolPhotos_Protocols", "Protocols", value);
                 }
             }
         }

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Data.EntityClient;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Diagnostics;
 using System.Linq;
 using System.Linq.Expressions;
@@ -100,7 +100,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF {
         /// tracks is only saved.
         /// </summary>
         public static void Update(FaceModelContainer model, string entityKeyName, EntityObject item) {
-            if(item.EntityState == EntityState.Detached) {
+            if(item.EntityState == System.Data.Entity.EntityState.Detached) {
                 model.AddObject(entityKeyName, item);
             }
             model.SaveChanges();

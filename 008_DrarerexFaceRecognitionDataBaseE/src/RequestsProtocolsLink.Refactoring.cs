@@ -4,7 +4,7 @@ using ILinkTable = Drarerex.FaceRecognition.DataBase.EF.Interface.ILinkTable<Dra
 
 namespace Drarerex.FaceRecognition.DataBase.EF
 {
-    public partial class RequestsProtocolsLink : global::System.Data.Objects.DataClasses.EntityObject, ILinkTable
+    public partial class RequestsProtocolsLink : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject, ILinkTable
     {
         /// <summary>
         /// Exposes the linked Protocols row under the name that ILinkTable expects.

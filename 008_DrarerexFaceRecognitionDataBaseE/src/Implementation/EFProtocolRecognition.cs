@@ -5,7 +5,7 @@ using System.Linq;
 using DRAREREX.Misc.Enumerable;
 using Drarerex.FaceRecognition.Common.Facade;
 using Drarerex.FaceRecognition.DataBase.EF.Extension;
-using Drarerex.FaceRecognition.Recognition.DataBase.Interface;
+using Recognition.DataBase.Interface;
 
 namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
 {
@@ -187,6 +187,31 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
             }
             // Only a date-time sort is supported for match links. Any other sort kind fails.
             throw new NotSupportedException("sorts");
+        }
+
+        protected override IQueryable<ProtocolsUsersLink> ExtQueryCompareResultFilter(IQueryable<ProtocolsUsersLink> queryable, FilterCriterion filter)
+        {
+            if (filter.GetType() == typeof(TimeRangeCriterion))
+            {
+                var trc = filter as TimeRangeCriterion;
+                if (trc.Start != default(DateTime))
+                    queryable = queryable.Where(o => o.Users.timestamp >= trc.Start);
+                if (trc.End != default(DateTime))
+                    queryable = queryable.Where(o => o.Users.timestamp <= trc.End);
+                return queryable;
+            }
+            if (filter.GetType() == typeof(UnremovedCriterion))
+                return queryable.Where(w => w.Users.deleted == null);
+            throw new NotSupportedException("filter");
+        }
+
+        protected override IQueryable<Protocols> ExtQueryResultSort(IQueryable<Protocols> queryable, SortCriterion sortCriterion)
+        {
+            if (sortCriterion.GetType() == typeof(FaceCaptureSort))
+                return queryable.OrderByAuto(s => s.FaceCaptures.name, sortCriterion.Ascending);
+            if (sortCriterion.GetType() == typeof(CameraSort))
+                return queryable.OrderByAuto(s => s.FaceCaptures.Cams.name, sortCriterion.Ascending);
+            throw new NotSupportedException("sortCriterion");
         }
 
         /// <summary>

@@ -12,9 +12,9 @@ using System.Diagnostics;
 namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
 {
     internal abstract class EFRecognitionDataBaseImpl<TDomainObject, TLinkDomain, TLinkTable> : IRecognitionDataBase
-        where TDomainObject : System.Data.Objects.DataClasses.EntityObject, IProtocolData, new()
-        where TLinkDomain : System.Data.Objects.DataClasses.EntityObject, IProtocolData, new()
-        where TLinkTable : System.Data.Objects.DataClasses.EntityObject, ILinkTable<TLinkDomain>, new()
+        where TDomainObject : System.Data.Entity.Core.Objects.DataClasses.EntityObject, IProtocolData, new()
+        where TLinkDomain : System.Data.Entity.Core.Objects.DataClasses.EntityObject, IProtocolData, new()
+        where TLinkTable : System.Data.Entity.Core.Objects.DataClasses.EntityObject, ILinkTable<TLinkDomain>, new()
     {
         private readonly Guid _serverId;
 
@@ -330,6 +330,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
         protected abstract DataResult<FirData> GetItemsCompare(FaceModelContainer model, IQueryable<TDomainObject> masterQuery, Criteria criteria);
         protected abstract IQueryable<TDomainObject> ExtQueryResultFilter(IQueryable<TDomainObject> queryable, FilterCriterion filter);
         protected abstract IQueryable<TDomainObject> ExtQueryResultSort(IQueryable<TDomainObject> queryable, SortCriterion sortCriterion);
+        public abstract ImageData[] GetPhotos(IdCriterion criterion);
 
 
         public void Update(ProtocolData item)

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
-using System.Data.Objects;
-using CSharpMisc;
+using System.Data.Entity.Core.Objects;
 
 using Drarerex.FaceRecognition.Common.Facade;
 using Drarerex.FaceRecognition.DataBase.EF.Extension;

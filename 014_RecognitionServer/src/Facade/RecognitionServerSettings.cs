@@ -1,5 +1,4 @@
 using DRAREREX.Misc;
-using Drarerex.FaceRecognition.Common.Extensions;
 using RecognitionContracts;
 using System;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using DRAREREX.Misc;
 using DRAREREX.Misc.Array;
-using Drarerex.FaceRecognition.Common.Extensions;
 using Drarerex.FaceRecognition.Common.Facade;
 using RecognitionContracts;
 using System;
@@ -13,7 +12,7 @@ namespace RecognitionServer.Helpers
     {
         #region ProtocolData
 
-        public static ProtocolData GetProtocolData(Job.AddProtocolInput input)
+        public static ProtocolData GetProtocolData(this Job.AddProtocolInput input)
         {
             var result = new ProtocolData
             {
@@ -36,7 +35,7 @@ namespace RecognitionServer.Helpers
             return result;
         }
 
-        public static Recognition.Process.Interface.IFir GetIFir(FirData fir)
+        public static Recognition.Process.Interface.IFir GetIFir(this FirData fir)
         {
             return new Fir
             {
@@ -66,7 +65,7 @@ namespace RecognitionServer.Helpers
             return result;
         }
 
-        public static T GetFirstDetail<T>(ProtocolData data) where T : Details
+        public static T GetFirstDetail<T>(this ProtocolData data) where T : Details
         {
             // Null means the record has no detail list at all, distinct from an empty array when
             // none match.
@@ -77,7 +76,7 @@ namespace RecognitionServer.Helpers
             return data.Details.OfType<T>().FirstOrDefault();
         }
 
-        public static T[] GetDetails<T>(ProtocolData data) where T : Details
+        public static T[] GetDetails<T>(this ProtocolData data) where T : Details
         {
             if (data.Details == null)
             {

@@ -4,7 +4,6 @@ using Drarerex.FaceRecognition.Common.Facade;
 using Recognition.DataBase.Interface;
 using RecognitionServer.Facade;
 using RecognitionServer.Job;
-using RecognitionServer.Utils;
 
 namespace RecognitionServer.Implementation
 {
@@ -169,7 +168,7 @@ namespace RecognitionServer.Implementation
         /// <summary>
         /// Same as StartJob but blocks the caller until the job finishes.
         /// </summary>
-        protected void StartAndWait<TInput, TOutput>(AbstractJob<TInput, TOutput> job, TInput input, ContainingEventHandler<TOutput> onComplete)
+        protected void StartAndWait<TInput, TOutput>(AbstractJob<TInput, TOutput> job, TInput input, ContainingEventHandler<TOutput> onComplete = null)
         {
             job.OnJobComplete += OnJobComplete;
             job.StartAndWait(Server, input, onComplete);

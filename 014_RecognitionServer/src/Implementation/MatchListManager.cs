@@ -27,6 +27,11 @@ namespace RecognitionServer.Implementation
 			_globalEvents.Subscribe(this);
 		}
 
+		public void Add(ProtocolData entity)
+		{
+			update(entity, matchList.Update);
+		}
+
 		public void Remove(Guid id)
 		{
 			new RemoveProtocolJob(matchList).Start(_server, id, OnRemoved);

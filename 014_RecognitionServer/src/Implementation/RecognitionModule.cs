@@ -2,7 +2,6 @@ using DRAREREX.Misc;
 using Drarerex.FaceRecognition.Common.Facade;
 using Drarerex.FaceRecognition.DataBase.EF;
 using Drarerex.FaceRecognition.DataBase.EF.Interface;
-using Recognition.Base;
 using Recognition.DataBase;
 using Recognition.Setting;
 using RecognitionContracts;
@@ -17,6 +16,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using VideoConnectorContract;
+using ImageData = VideoConnectorContract.ImageData;
 
 namespace RecognitionServer.Implementation
 {
@@ -216,8 +216,8 @@ namespace RecognitionServer.Implementation
             // time.
             lock (_videoConnectors) {
                 if (sender is IVideoConnector connector) {
-                    if (e.Data.Action == ActionCapture.EAction.Remove) {
-                        // A Remove action completes the face's record with no image and no FIR,
+                    if (e.Data.Action == ActionCapture.EAction.STOP) {
+                        // A STOP action completes the face's record with no image and no FIR,
                         // stamped with the current UTC time.
                         if (_protocolManager != null) _protocolManager.CompleteAdd(createProtocol(connector.Id, e.Data.FaceId, DateTime.UtcNow, null, null));
                     }

@@ -56,13 +56,13 @@ namespace RecognitionServer.Implementation
 			if (e.IsError == false)
 			{
 				d.Status.CheckedItems = d.Status.TotalItems = _job.TotalCheckedFirs;
-				d.State = ESearchState.Ok;
+				d.State = ESearchState.Completed;
 			}
 			else
 			{
 				// Cancellation arrives wrapped, so the inner exception decides between Cancelled
 				// and Error.
-				d.State = (e.Error.InnerException is CancelledException) ? ESearchState.Cancelled : ESearchState.Error;
+				d.State = (e.Error.InnerException is CancelledException) ? ESearchState.Canceled : ESearchState.Error;
 			}
 
 			StartAndWait<AddProtocolInput, ProtocolData>(new AddProtocolJob(DbRecognition), _job.Param);

@@ -214,7 +214,7 @@ namespace RecognitionServer.Implementation
 				catch (Drarerex.FaceRecognition.Common.DataBase.AllocateSpaceException e)
 				{
 					e.Trace();
-					PassProtocol.Clean(RECORDS_TO_DELETE, EDeepFlag.AllIfNoData);
+					PassProtocol.Clean(RECORDS_TO_DELETE, EDeepFlag.Count);
 				}
 			}
 		}
@@ -224,7 +224,7 @@ namespace RecognitionServer.Implementation
 			// Rounding to whole seconds lets a one-second timer hit the target; a delayed or
 			// skipped tick can miss that day's clean.
 			if (totalSeconds(DateTime.UtcNow.TimeOfDay) == totalSeconds(Settings.DBCleanTime))
-				PassProtocol.Clean(Settings.ProtocolsDaysToKeep);
+				PassProtocol.Clean(Settings.ProtocolsDaysToKeep, EDeepFlag.Day);
 		}
 
 		int totalSeconds(TimeSpan time)

@@ -13,7 +13,7 @@ namespace RecognitionServer.Job
 
         public event ContainingEventHandler<TResult> OnComplete;
 
-        public void Start(Server server, TInput param, ContainingEventHandler<TResult> onComplete) => Start(server, param, onComplete, null);
+        public void Start(Server server, TInput param, ContainingEventHandler<TResult> onComplete = null) => Start(server, param, onComplete, null);
 
         /// <summary>
         /// Waits when JobWait is disposed, that is, after Start has queued the job.

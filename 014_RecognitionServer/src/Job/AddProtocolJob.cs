@@ -5,6 +5,7 @@ using RecognitionServer.Facade;
 using RecognitionServer.Helpers;
 using RecognitionServer.Implementation;
 using Recognition.Setting;
+using Recognition.DataBase.Interface;
 
 namespace RecognitionServer.Job
 {
@@ -47,6 +48,19 @@ namespace RecognitionServer.Job
 		public AddProtocolJob(Action<ProtocolData> add)
 		{
 			_add = ParameterHelper.CheckNull(add);
+		}
+
+		/// <summary>
+		/// Saves through the manager's table; the job takes the protocol's id, and a table with a
+		/// comparison table searches the protocol in it after saving.
+		/// </summary>
+		public AddProtocolJob(AbstractProtocolManager manager) : this(manager.CheckNull().DbRecognition)
+		{
+			_manager = manager;
+		}
+
+		public AddProtocolJob(IMatchListTable table) : this(table.CheckNull().Update)
+		{
 		}
 		#endregion
 

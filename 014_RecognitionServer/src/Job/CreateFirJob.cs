@@ -3,6 +3,7 @@ using System.Linq;
 using Drarerex.FaceRecognition.Common.Facade;
 using DRAREREX.Misc;
 using RecognitionContracts;
+using Recognition.Process.Interface;
 using RecognitionServer.Helpers;
 
 namespace RecognitionServer.Job

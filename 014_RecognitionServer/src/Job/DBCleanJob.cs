@@ -17,7 +17,7 @@ namespace RecognitionServer.Job
 
 		public override void Run()
 		{
-			_db.Clean(Param, EDeepFlag.ToHight);
+			_db.Clean(Param, EDeepFlag.Day);
 			Complete(Param);
 		}
 	}

@@ -1,6 +1,7 @@
 using Drarerex.FaceRecognition.Common.Facade;
 using DRAREREX.Misc;
 using Recognition.DataBase.Interface;
+using RecognitionServer.Facade;
 using RecognitionServer.Helpers;
 
 namespace RecognitionServer.Job

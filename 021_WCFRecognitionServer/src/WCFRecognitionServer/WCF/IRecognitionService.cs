@@ -15,18 +15,21 @@ namespace WCFRecognitionServer.WCF
         /// Запуск модуля.
         /// </summary>
         [OperationContract]
+        [FaultContract(typeof(ServiceIsNotReadyFault))]
         void Start();
 
         /// <summary>
         /// Остановка модуля.
         /// </summary>
         [OperationContract]
+        [FaultContract(typeof(ServiceIsNotReadyFault))]
         void Stop();
 
         /// <summary>
         /// Задание настроек для модуля
         /// </summary>
         [OperationContract]
+        [FaultContract(typeof(ServiceIsNotReadyFault))]
         [FaultContract(typeof (InvalidLicenceFault))]
         void Setup(ModuleSetting settings);
         
@@ -34,6 +37,7 @@ namespace WCFRecognitionServer.WCF
         /// Информация о распознавательном сервере.
         /// </summary>
         [OperationContract]
+        [FaultContract(typeof(ServiceIsNotReadyFault))]
         ServerInfo GetServerInfo();
         
         /// <summary>
@@ -41,6 +45,7 @@ namespace WCFRecognitionServer.WCF
         /// </summary>
         /// <param name="channel">Видеоканал</param>
         [OperationContract]
+        [FaultContract(typeof(ServiceIsNotReadyFault))]
         void AddFaceChannel(FaceChannel channel);
 
         /// <summary>
@@ -48,12 +53,14 @@ namespace WCFRecognitionServer.WCF
         /// </summary>
         /// <param name="id">Идентификатор видеоканала</param>
         [OperationContract]
+        [FaultContract(typeof(ServiceIsNotReadyFault))]
         void RemoveFaceChannel(System.Guid id);
 
         /// <summary>
         /// Удаление всех видеоканалов без перезапуска модуля
         /// </summary>
         [OperationContract]
+        [FaultContract(typeof(ServiceIsNotReadyFault))]
         void RemoveAllFaceChannels();
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Runtime.Serialization;
 using Recognition.Setting;
-using WCFRecognitionServer.Interfaces;
 using RecognitionServer.Interfaces;
 using RecognitionServer.Facade;
 using DRAREREX.Misc.Array;

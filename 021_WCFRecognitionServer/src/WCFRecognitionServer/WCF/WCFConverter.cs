@@ -54,12 +54,12 @@ namespace WCFRecognitionServer.WCF
         /// Returns the first criterion of type T, or null when none is present. Any later criteria
         /// of the same type are ignored.
         /// </summary>
-        public static T GetCriterion<T>(Criterion[] criteria) where T : Criterion
+        public static T GetCriterion<T>(this Criterion[] criteria) where T : Criterion
         {
             return criteria.OfType<T>().FirstOrDefault();
         }
 
-        public static GetCriteria ToCriteria(Criterion[] criteria, IRecognitionModule module)
+        public static GetCriteria ToCriteria(this Criterion[] criteria, IRecognitionModule module)
         {
             var result = new GetCriteria();
             var timeRange = GetCriterion<TimeRange>(criteria);
@@ -165,7 +165,7 @@ namespace WCFRecognitionServer.WCF
         /// Rebuilds a stored protocol record as a search request. The criteria are the photo
         /// patterns from its images followed by any criteria saved as XML in RequestDetails.
         /// </summary>
-        public static Request ToRequest(ProtocolData data, IProtocolManager requestManager)
+        public static Request ToRequest(this ProtocolData data, IProtocolManager requestManager)
         {
             var result = new ProtocolSearch
                              {
@@ -201,7 +201,7 @@ namespace WCFRecognitionServer.WCF
         /// Only searches that are currently running have a SearchState, so the state is always
         /// Executing.
         /// </summary>
-        public static RequestStatus ToRequestStatus(SearchState state)
+        public static RequestStatus ToRequestStatus(this SearchState state)
         {
             return new RequestStatus
                        {
@@ -214,14 +214,14 @@ namespace WCFRecognitionServer.WCF
                        };
         }
 
-        public static RequestStatus ToRequestStatus(RequestDetails details)
+        public static RequestStatus ToRequestStatus(this RequestDetails details)
         {
             var result = ToRequestStatus(details.Status);
             result.State = ToRequestState(details.State);
             return result;
         }
 
-        public static FacePhoto ToFacePhoto(ImageData data, bool withImage)
+        public static FacePhoto ToFacePhoto(this ImageData data, bool withImage)
         {
             var result = new FacePhoto
                              {
@@ -238,11 +238,11 @@ namespace WCFRecognitionServer.WCF
         {
             switch (state)
             {
-                case ESearchState.IdleState:
+                case ESearchState.Completed:
                     return RequestState.Completed;
-                case ESearchState.InProgressState:
+                case ESearchState.InProgress:
                     return RequestState.Executing;
-                case ESearchState.InterruptedState:
+                case ESearchState.Canceled:
                     return RequestState.Stopped;
                 default:
                     return RequestState.Error;
@@ -253,7 +253,7 @@ namespace WCFRecognitionServer.WCF
         /// Adds metadata only for the types requested, in a fixed order: similarity, protocol,
         /// photos, category.
         /// </summary>
-        public static Face ToFace(SearchResultItem item, MetadataTypes[] requiredMetadata)
+        public static Face ToFace(this SearchResultItem item, MetadataTypes[] requiredMetadata)
         {
             var data = item.Protocol;
             var meta = new List<Metadata>();
@@ -351,7 +351,7 @@ namespace WCFRecognitionServer.WCF
             return null;
         }
 
-        public static SourceDescriptor ToSourceDescriptor(FaceChannel channel)
+        public static SourceDescriptor ToSourceDescriptor(this FaceChannel channel)
         {
             // Picks the first IPv4 address of this host. First() throws if the host has none.
             var hostEntry = Dns.GetHostEntry(Dns.GetHostName());

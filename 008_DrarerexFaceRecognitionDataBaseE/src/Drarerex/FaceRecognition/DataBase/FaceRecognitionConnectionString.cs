@@ -1,4 +1,4 @@
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 using System.Data.SqlClient;
 
 using DRAREREX.Misc;

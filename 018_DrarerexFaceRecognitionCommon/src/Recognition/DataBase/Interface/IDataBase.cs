@@ -23,6 +23,13 @@ namespace Recognition.DataBase.Interface
         DataResult<TResult> Get(TFilterCriterion filterCriterion);                
     }
 
+    /// <summary>
+    /// A table whose Get returns the type that Update writes.
+    /// </summary>
+    public interface IDataBase<TEntity,TFilterCriterion> : IDataBase<TEntity,TEntity,TFilterCriterion>
+    {
+    }
+
     public interface IMatchListTable : IDataBase<ProtocolData,ProtocolData,Criteria>
     {
         string MatchKey { get; }

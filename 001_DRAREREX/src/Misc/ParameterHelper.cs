@@ -10,12 +10,12 @@ namespace DRAREREX.Misc
         /// The parameter name reported in the exception is the type's full name, not the argument's
         /// name.
         /// </summary>
-        public static T CheckNull<T>(T entity)
+        public static T CheckNull<T>(this T entity)
         {
             return CheckNull(entity, typeof(T).FullName);
         }
 
-        public static T CheckNull<T>(T entity, string name)
+        public static T CheckNull<T>(this T entity, string name)
         {
             if (entity == null) throw new ArgumentNullException(name);
             return entity;
