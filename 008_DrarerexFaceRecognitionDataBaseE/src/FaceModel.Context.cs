@@ -10,6 +10,14 @@ namespace Drarerex.FaceRecognition.DataBase.EF
 	public class FaceModelContainer : ObjectContext
 	{
 		/// <summary>
+		/// The model runs on PostgreSQL through the Npgsql provider, registered before first use.
+		/// </summary>
+		static FaceModelContainer()
+		{
+			System.Data.Entity.DbConfiguration.SetConfiguration(new NpgsqlEntityFramework.NpgsqlConfiguration());
+		}
+
+		/// <summary>
 		/// Reads the named "FaceModelContainer" connection string from application configuration.
 		/// </summary>
 		public FaceModelContainer()

@@ -78,14 +78,14 @@ namespace Drarerex.FaceRecognition.DataBase.EF {
                     scope.Complete();
                 }
             } catch(Exception e) {
-                // The SqlException arrives wrapped by Entity Framework, so only the inner
-                // exception is inspected. Every other failure is rethrown unchanged with its stack
-                // intact.
-                var sqlException = e.InnerException as System.Data.SqlClient.SqlException;
-                // SQL Server error 1105 means it could not allocate space, which callers see as a
-                // dedicated exception.
-                if (sqlException != null && sqlException.Number == 1105) {
-                    throw new AllocateSpaceException(Singleton<FaceRecognitionConnectionString>.Instance.ConnectionString, e);
+                // The PostgresException may arrive wrapped by Entity Framework, so the whole chain is
+                // inspected. Every other failure is rethrown unchanged with its stack intact.
+                for (var inner = e; inner != null; inner = inner.InnerException) {
+                    // PostgreSQL's disk-full error 53100 means it could not allocate space, which
+                    // callers see as a dedicated exception.
+                    if ((inner as Npgsql.PostgresException)?.SqlState == "53100") {
+                        throw new AllocateSpaceException(Singleton<FaceRecognitionConnectionString>.Instance.ConnectionString, e);
+                    }
                 }
                 throw;
             }
@@ -226,7 +226,8 @@ namespace Drarerex.FaceRecognition.DataBase.EF {
 
             var result = new DataResult<TOutput>();
             var items = new List<TOutput>();
-            foreach(var o in collection){
+            // Read whole before the converters lazy-load: a connection has one open reader.
+            foreach(var o in collection.ToList()){
                 // An empty page leaves TotalCount at its default, even when the query has rows on
                 // earlier pages.
                 result.TotalCount = o.totalCount;

@@ -134,7 +134,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
                     model.
                         ProtocolFirs.
                             Where(t => pks.Contains(t.id)).
-                                AsEnumerable().
+                                ToList().
                                     Select(x => x.GetEntity(model)).
                                         ToArray()
             };
@@ -267,7 +267,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
             var svs = model.RequestsProtocolsLink.
                 Where(w => idCriterion.Contains(w.comparison_id)).
                 GroupBy(g => g.Requests);
-            svs.ForEach(o =>
+            svs.ToList().ForEach(o =>
             {
                 // The new value is only set on the tracked entity here. It reaches the database
                 // when the caller saves the context.

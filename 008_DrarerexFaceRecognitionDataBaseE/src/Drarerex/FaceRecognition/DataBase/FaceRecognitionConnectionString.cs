@@ -1,5 +1,8 @@
 using System.Data.Entity.Core.EntityClient;
-using System.Data.SqlClient;
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using Npgsql;
 
 using DRAREREX.Misc;
 
@@ -13,9 +16,15 @@ namespace Drarerex.FaceRecognition.DataBase
 	{
 		private const int CONNECT_TIMEOUT = 120;
 		private const string METADATA = "res://*/EF.FaceModel.csdl|res://*/EF.FaceModel.ssdl|res://*/EF.FaceModel.msl";
-		private const string PROVIDER = "System.Data.SqlClient";
+		private const string PROVIDER = "Npgsql";
 
 		private static readonly string[] REPLACE_PROVIDERS = new[] { "Provider=SQLOLEDB.1", "Provider=SQLOLEDB" };
+
+		// OLE DB keywords of the host's string and their Npgsql names.
+		private static readonly Dictionary<string, string> KEYWORDS = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+		{
+			{ "Data Source", "Host" }, { "Initial Catalog", "Database" }, { "User ID", "Username" }
+		};
 
 		private string _connectionString;
 
@@ -39,32 +48,41 @@ namespace Drarerex.FaceRecognition.DataBase
 		}
 
 		/// <summary>
-		/// Turns a plain or OLE DB style SQL Server string into an entity connection string
-		/// carrying the given metadata and the SqlClient provider.
+		/// Turns a plain or OLE DB style string (Data Source may be "host,port") into an entity
+		/// connection string carrying the given metadata and the Npgsql provider.
 		/// </summary>
 		public string GetCustomConnectionString(string sourceConnectionString, string metadata)
 		{
 			string connectionString = sourceConnectionString;
 
-			// OLE DB provider keywords are stripped first because SqlConnectionStringBuilder
+			// OLE DB provider keywords are stripped first because NpgsqlConnectionStringBuilder
 			// rejects the "Provider" keyword; the longer form is listed first so no ".1" is left
 			// behind.
 			System.Array.ForEach(
 				REPLACE_PROVIDERS,
 				t => connectionString = connectionString.Replace(t, string.Empty));
 
-			// MARS is forced on so lazy loading can open a second reader while another is still
-			// open, and the timeout is fixed at 120 seconds whatever the source said.
-			var sqlConnectionStringBuilder = new SqlConnectionStringBuilder(connectionString)
-											 {
-													 MultipleActiveResultSets = true,
-													 ConnectTimeout = CONNECT_TIMEOUT
-											 };
+			// Connections join the ambient transaction, and the timeout is fixed at 120 seconds
+			// whatever the source said.
+			var source = new DbConnectionStringBuilder { ConnectionString = connectionString };
+			var npgsqlConnectionStringBuilder = new NpgsqlConnectionStringBuilder { Enlist = true };
+			foreach (string key in source.Keys)
+			{
+				string name;
+				npgsqlConnectionStringBuilder[KEYWORDS.TryGetValue(key, out name) ? name : key] = source[key];
+			}
+			var host = npgsqlConnectionStringBuilder.Host.Split(',');
+			npgsqlConnectionStringBuilder.Host = host[0];
+			if (host.Length > 1)
+			{
+				npgsqlConnectionStringBuilder.Port = int.Parse(host[1]);
+			}
+			npgsqlConnectionStringBuilder.Timeout = CONNECT_TIMEOUT;
 
 			var result = new EntityConnectionStringBuilder
 						 {
 								 Metadata = metadata,
-								 ProviderConnectionString = sqlConnectionStringBuilder.ToString(),
+								 ProviderConnectionString = npgsqlConnectionStringBuilder.ToString(),
 								 Provider = PROVIDER
 						 };
 
