@@ -3,6 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.ServiceModel;
 using System.Threading;
+using System.Transactions;
+using Drarerex.FaceRecognition.DataBase;
+using DRAREREX.Misc;
 using WCFRecognitionServer.WCF;
 
 namespace FaceRecognition.Tests
@@ -20,6 +23,7 @@ namespace FaceRecognition.Tests
 
         public ServerFixture()
         {
+            Singleton<FaceRecognitionConnectionString>.Instance.ConnectionString = Environment.GetEnvironmentVariable("FACE_RECOGNITION_DB");
             Server = StartServer();
             var deadline = DateTime.UtcNow.AddSeconds(30);
             while (!Output.ToString().Contains("WCF host started") && DateTime.UtcNow < deadline)
@@ -47,27 +51,41 @@ namespace FaceRecognition.Tests
             return process;
         }
 
+        private IRecognitionService _channel;
+
         /// <summary>
-        /// Runs the call on a new channel, retrying while the host is still opening its endpoint.
+        /// Runs the call on one kept channel, as the server proxy does: a new one replaces it only
+        /// when it faults, or while the host is still opening its endpoint.
         /// </summary>
-        public T Call<T>(Func<IRecognitionService, T> call)
+        public T Call<T>(Func<IRecognitionService, T> call, int attempt = 0)
         {
-            for (var attempt = 0; ; attempt++)
+            // Mono's WCF client leaves a transaction of its own as the thread's ambient one, which
+            // the data layer's transaction scopes would then join and never commit.
+            var ambient = Transaction.Current;
+            try
             {
-                var factory = new ChannelFactory<IRecognitionService>(new NetTcpBinding(SecurityMode.None), CONTROL_ADDRESS);
-                try
-                {
-                    return call(factory.CreateChannel());
-                }
-                catch (EndpointNotFoundException) when (attempt < 50)
-                {
-                    Thread.Sleep(200);
-                }
-                finally
-                {
-                    factory.Abort();
-                }
+                return call(channel());
             }
+            catch (EndpointNotFoundException) when (attempt < 50)
+            {
+                ((ICommunicationObject)_channel).Abort();
+                _channel = null;
+                Thread.Sleep(200);
+                return Call(call, attempt + 1);
+            }
+            finally
+            {
+                Transaction.Current = ambient;
+            }
+        }
+
+        private IRecognitionService channel()
+        {
+            if (_channel == null || ((ICommunicationObject)_channel).State == CommunicationState.Faulted)
+            {
+                _channel = new ChannelFactory<IRecognitionService>(new NetTcpBinding(SecurityMode.None), CONTROL_ADDRESS).CreateChannel();
+            }
+            return _channel;
         }
 
         public void Call(Action<IRecognitionService> call)
