@@ -87,6 +87,91 @@ namespace FaceRecognition.Tests
             Assert.Equal(0, protocols.Get(byId).TotalCount);
         }
 
+        private static FaceChannel Channel(string capture)
+        {
+            return new FaceChannel
+            {
+                Id = Guid.NewGuid(), Name = "capture " + capture, TargetId = capture,
+                CameraId = Guid.NewGuid(), CameraName = "camera 2", CameraTargetId = "2",
+                Plugin = "VideoConnectorIntellect.dll", PluginSettigns = "127.0.0.1:" + capture + ":2",
+            };
+        }
+
+        private static ProtocolData[] Protocols(Guid serverId, int count, int seconds = 20)
+        {
+            var protocols = EFRecognitionFactory.CreateProtocols(serverId, null);
+            var all = new Criteria { PageInfo = new PageInfo { Index = 0, Size = 10 } };
+            var deadline = DateTime.UtcNow.AddSeconds(seconds);
+            var read = protocols.Get(all).Items;
+            while (read.Length < count && DateTime.UtcNow < deadline)
+            {
+                System.Threading.Thread.Sleep(300);
+                read = protocols.Get(all).Items;
+            }
+            return read;
+        }
+
+        [Fact]
+        public void FacesOnAChannelBecomeProtocols()
+        {
+            var folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var faces = new[] { Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid() };
+            var script = new System.Text.StringBuilder("listen 900\n");
+            for (var i = 0; i < faces.Length; i++)
+            {
+                var core = IntellectCore.Run("--image", System.IO.Path.Combine(folder, i + ".jpg"), "face " + i);
+                Assert.True(core.WaitForExit(20000));
+                // The third face comes on a second capture, seen by a module that writes on completion.
+                var capture = i < 2 ? "CAM_FACECAPTURE:2.1" : "CAM_FACECAPTURE:2.2";
+                script.AppendLine(i == 2 ? "wait " + capture : i == 0 ? "wait " + capture : string.Empty);
+                script.AppendLine($"msg {capture} CAM_FACECAPTURE|{capture.Substring(16)}|FACE_DETECTED|guid<{faces[i]}>");
+                script.AppendLine($"frame {capture} {i}.jpg {faces[i]}|{capture.Substring(16)}|FRAME|");
+                script.AppendLine($"frame {capture} {i}.jpg {faces[i]}|{capture.Substring(16)}|FRAME|");
+                script.AppendLine(i == 2 ? "sleep 4000" : "sleep 500");
+                script.AppendLine($"msg {capture} CAM_FACECAPTURE|{capture.Substring(16)}|FACE_LEAVE|guid<{faces[i]}>");
+            }
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "script.txt"), script.ToString());
+            var host = IntellectCore.Run(System.IO.Path.Combine(folder, "script.txt"));
+            try
+            {
+                var setting = EmulatorSetting();
+                _server.Call(service => service.Setup(setting));
+                var first = Channel("2.1");
+                _server.Call(service => service.AddFaceChannel(first));
+                var all = new Criteria { PageInfo = new PageInfo { Index = 0, Size = 1000 } };
+                Assert.Equal(first.CameraId, EFRecognitionFactory.CreateDataBaseSetup().Detectors.Get(all).Items.Single(d => d.Id == first.Id).Parent.Id);
+
+                var stored = Protocols(setting.ServerSettings.Id, 2);
+                Assert.Equal(faces.Take(2).OrderBy(f => f), stored.Select(p => p.Id).OrderBy(f => f));
+                foreach (var protocol in stored)
+                {
+                    Assert.NotEmpty(protocol.Details.OfType<ImageData>());
+                    Assert.Equal("FaceRecognitionEmulator", protocol.Details.OfType<FirData>().First().Vendor);
+                    Assert.Equal(first.Id, protocol.Details.OfType<ProtocolDetails>().Single().FaceCaptureId);
+                }
+                _server.Call(service => service.RemoveAllFaceChannels());
+                IntellectCore.WaitForLine(host, "CAM_FACECAPTURE:2.1 disconnected");
+
+                var onCompletion = EmulatorSetting();
+                onCompletion.ServerSettings.WriteProtocolsAfterCompletion = true;
+                _server.Call(service => service.Setup(onCompletion));
+                var second = Channel("2.2");
+                _server.Call(service => service.AddFaceChannel(second));
+                IntellectCore.WaitForLine(host, "CAM_FACECAPTURE:2.2: HELLO");
+                System.Threading.Thread.Sleep(2000);
+                Assert.Empty(Protocols(onCompletion.ServerSettings.Id, 1, 0));
+                Assert.Equal(faces[2], Assert.Single(Protocols(onCompletion.ServerSettings.Id, 1)).Id);
+
+                _server.Call(service => service.RemoveFaceChannel(second.Id));
+                IntellectCore.WaitForLine(host, "CAM_FACECAPTURE:2.2 disconnected");
+            }
+            finally
+            {
+                host.Kill();
+                _server.Call(service => service.Stop());
+            }
+        }
+
         [Fact]
         public void SetupWithAMissingPluginAnswersInvalidLicence()
         {

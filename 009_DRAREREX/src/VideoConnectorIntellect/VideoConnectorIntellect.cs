@@ -111,10 +111,10 @@ namespace VideoConnectorIntellect
             switch (msg.Action)
             {
                 case EVENT_FACE_DETECTED:
-                    act = ActionCapture.EAction.Add;
+                    act = ActionCapture.EAction.START;
                     break;
                 case EVENT_FACE_LEAVE:
-                    act = ActionCapture.EAction.Lost;
+                    act = ActionCapture.EAction.STOP;
                     break;
                 default:
                     return;

@@ -1,0 +1,53 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace FaceRecognition.Tests
+{
+    /// <summary>
+    /// Runs out/IntellectCore.exe, the host core stand-in, and collects what it prints.
+    /// </summary>
+    internal static class IntellectCore
+    {
+        public static Process Run(params string[] args)
+        {
+            var exe = Path.Combine(ServerFixture.Root, "out", "IntellectCore.exe");
+            var process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + string.Join("\" \"", args) + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            var output = new StringBuilder();
+            Outputs[process] = output;
+            process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            process.BeginOutputReadLine();
+            return process;
+        }
+
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<Process, StringBuilder> Outputs = new System.Collections.Concurrent.ConcurrentDictionary<Process, StringBuilder>();
+
+        public static void WaitForLine(Process process, string line, int seconds = 20)
+        {
+            var output = Outputs[process];
+            var deadline = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < deadline)
+            {
+                lock (output)
+                {
+                    if (output.ToString().Contains(line))
+                    {
+                        return;
+                    }
+                }
+                Thread.Sleep(100);
+            }
+            lock (output)
+            {
+                Assert.Fail("The core stand-in did not print '" + line + "':\n" + output);
+            }
+        }
+    }
+}
