@@ -6,6 +6,7 @@ using System.Threading;
 using System.Transactions;
 using Drarerex.FaceRecognition.DataBase;
 using DRAREREX.Misc;
+using WCFRecognitionServer.Interfaces;
 using WCFRecognitionServer.WCF;
 
 namespace FaceRecognition.Tests
@@ -17,6 +18,7 @@ namespace FaceRecognition.Tests
     public class ServerFixture : IDisposable
     {
         public const string CONTROL_ADDRESS = "net.tcp://127.0.0.1:8001/Face/RecognitionControl";
+        public const string FACES_ADDRESS = "http://127.0.0.1:8000/Face/RecognitionService";
 
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
         public static readonly string ServerExe = Path.Combine(Root, "out", "Modules", "FaceRecognition", "WCFRecognitionServer.exe");
@@ -52,6 +54,34 @@ namespace FaceRecognition.Tests
         }
 
         private IRecognitionService _channel;
+        private IFaceService _faces;
+
+        /// <summary>
+        /// Calls the face search service, as the reporting web site does.
+        /// </summary>
+        public T Search<T>(Func<IFaceService, T> call)
+        {
+            var ambient = Transaction.Current;
+            try
+            {
+                if (_faces == null || ((ICommunicationObject)_faces).State == CommunicationState.Faulted)
+                {
+                    var binding = new BasicHttpBinding { MaxReceivedMessageSize = 67108864 };
+                    binding.ReaderQuotas.MaxArrayLength = 67108864;
+                    _faces = new ChannelFactory<IFaceService>(binding, FACES_ADDRESS).CreateChannel();
+                }
+                return call(_faces);
+            }
+            finally
+            {
+                Transaction.Current = ambient;
+            }
+        }
+
+        public void Search(Action<IFaceService> call)
+        {
+            Search(service => { call(service); return 0; });
+        }
 
         /// <summary>
         /// Runs the call on one kept channel, as the server proxy does: a new one replaces it only

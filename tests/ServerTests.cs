@@ -9,7 +9,7 @@ using Xunit;
 
 namespace FaceRecognition.Tests
 {
-    public class ServerTests : IClassFixture<ServerFixture>
+    public partial class ServerTests : IClassFixture<ServerFixture>
     {
         private readonly ServerFixture _server;
 

@@ -2,6 +2,7 @@ using System;
 using System.ServiceModel;
 using System.Runtime.Serialization;
 using Recognition.Setting;
+using WCFRecognitionServer.Interfaces;
 using RecognitionServer.Interfaces;
 using RecognitionServer.Facade;
 using DRAREREX.Misc.Array;
@@ -28,7 +29,7 @@ namespace WCFRecognitionServer.WCF
         public DateTime ValidThru { get; set; }
     }
 
-    internal partial class RecognitionService : IRecognitionService
+    internal partial class RecognitionService : IRecognitionService, IFaceService
     {
         #region Exception
         /// <summary>
