@@ -99,6 +99,111 @@ namespace FaceRecognition.Tests
             }
         }
 
+        [Fact]
+        public void FacesAndRequestsArePagedSortedAndFiltered()
+        {
+            StoredProtocols();
+            try
+            {
+                var photo = System.IO.File.ReadAllBytes(FacePicture());
+                var first = Search("beta", photo);
+                var second = Search("alpha", photo);
+                Completed(first.Uid);
+                Completed(second.Uid);
+
+                var page = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 1, 2, new FaceSortOptions { Criteria = FaceSortCriteria.Similarity, FaceOrder = SortOrder.Ascending }, null));
+                Assert.Equal(3, page.TotalFilteredFaceCount);
+                var all = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, new FaceSortOptions { Criteria = FaceSortCriteria.Similarity, FaceOrder = SortOrder.Ascending }, null));
+                Assert.Equal(all.Faces[2].Uid, Assert.Single(page.Faces).Uid);
+                var byTime = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, new FaceSortOptions { Criteria = FaceSortCriteria.Time, FaceOrder = SortOrder.Descending }, null));
+                var times = byTime.Faces.Select(f => f.Metadata.OfType<Drarerex.FaceService.Contract.FaceMetadata.Protocol>().Single().Time).ToList();
+                Assert.Equal(times.OrderByDescending(t => t), times);
+
+                var lowest = all.Faces[0].Metadata.OfType<Similarity>().Single().Value;
+                var range = new FaceFilterOptions { Filters = new FaceFilter[] { new SimilarityRange { Min = lowest + 0.0001 } } };
+                Assert.Equal(all.Faces.Skip(1).Select(f => f.Uid).OrderBy(u => u), _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, null, range)).Faces.Select(f => f.Uid).OrderBy(u => u));
+
+                var byAuthor = _server.Search(service => service.GetRequests(0, 2, new RequestSortOptions { Criteria = RequestSortCriteria.Author, Order = SortOrder.Ascending },
+                    new RequestFilterOptions { Filters = new RequestFilter[] { new PeriodRequestFilter { From = DateTime.UtcNow.AddMinutes(-5), To = DateTime.UtcNow.AddMinutes(5) } } }));
+                Assert.Equal(new[] { second.Uid, first.Uid }, byAuthor.Requests.Select(r => r.Uid));
+                Assert.Equal(new[] { "alpha", "beta" }, byAuthor.Requests.Select(r => r.Author));
+                Assert.Equal(RequestState.Completed, byAuthor.Requests[0].Status.State);
+                Assert.IsType<PhotoPattern>(byAuthor.Requests[0].Criteria[0]);
+            }
+            finally
+            {
+                _server.Call(service => service.Stop());
+            }
+        }
+
+        [Fact]
+        public void BookmarksAndCategoriesStickAndDeleteRemovesARequest()
+        {
+            StoredProtocols();
+            try
+            {
+                var request = Search("author", System.IO.File.ReadAllBytes(FacePicture()));
+                Completed(request.Uid);
+                var bookmarked = new RequestFilterOptions { Filters = new RequestFilter[] { new BookmarkRequestFilter { SearchText = "lobby" } } };
+
+                _server.Search(service => service.SetBookmark(request.Uid, new[] { "lobby", "night" }, "a suspect"));
+                var marked = Assert.Single(_server.Search(service => service.GetRequests(0, 10, null, bookmarked)).Requests);
+                Assert.Equal("a suspect", marked.Bookmark.Comment);
+                _server.Search(service => service.DeleteBookmark(request.Uid));
+                Assert.Empty(_server.Search(service => service.GetRequests(0, 10, null, bookmarked)).Requests);
+
+                var face = _server.Search(service => service.GetFaces(request.Uid, ALL_METADATA, 0, 10, null, null)).Faces[1];
+                var category = Guid.NewGuid();
+                _server.Search(service => service.SetMetadata(face.Uid, new Category { Uid = category }));
+                var inCategories = new FaceFilterOptions { Filters = new FaceFilter[] { new FromCategories() } };
+                var categorized = Assert.Single(_server.Search(service => service.GetFaces(request.Uid, ALL_METADATA, 0, 10, null, inCategories)).Faces);
+                Assert.Equal(category, categorized.Metadata.OfType<Category>().Single().Uid);
+                _server.Search(service => service.RemoveMetadata(face.Uid, category));
+                Assert.Empty(_server.Search(service => service.GetFaces(request.Uid, ALL_METADATA, 0, 10, null, inCategories)).Faces);
+
+                _server.Search(service => service.Delete(new[] { request.Uid }));
+                Assert.DoesNotContain(_server.Search(service => service.GetRequests(0, 100, null, null)).Requests, r => r.Uid == request.Uid);
+            }
+            finally
+            {
+                _server.Call(service => service.Stop());
+            }
+        }
+
+        [Fact]
+        public void ASearchWithABadPhotoAnswersRequestFault()
+        {
+            StoredProtocols();
+            try
+            {
+                Assert.Throws<FaultException<RequestFault>>(() => Search("author", new byte[] { 1, 2, 3 }));
+            }
+            finally
+            {
+                _server.Call(service => service.Stop());
+            }
+        }
+
+        [Fact]
+        public void SourceDescriptorsListTheChannels()
+        {
+            _server.Call(service => service.Setup(EmulatorSetting()));
+            try
+            {
+                var channel = Channel("2.9");
+                _server.Call(service => service.AddFaceChannel(channel));
+                var source = Assert.Single(_server.Search(service => service.GetSourceDescriptors()));
+                Assert.Equal(channel.Id, source.Uid);
+                Assert.Equal("camera 2", source.Name);
+                // The camera's target id takes the capture's place, for the web site to show the camera.
+                Assert.EndsWith(":2:2", source.ConnectionString);
+            }
+            finally
+            {
+                _server.Call(service => service.Stop());
+            }
+        }
+
         internal static string FacePicture()
         {
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".jpg");

@@ -37,8 +37,8 @@ namespace WCFRecognitionServer.WCF
             var requestStatus = GetStatus(requestId);
             // A page counts as complete when it is filled or the request is no longer processing.
             // For example, pageIndex 1 and pageSize 20 need more than 40 results: with 35 results
-            // while Processing, IsIncomplete is true.
-            var requestIsComplete = (pageIndex + 1) * pageSize <= result.TotalCount || requestStatus == null || requestStatus.State != RequestState.Processing;
+            // while Executing, IsIncomplete is true.
+            var requestIsComplete = (pageIndex + 1) * pageSize <= result.TotalCount || requestStatus == null || requestStatus.State != RequestState.Executing;
             return new FaceGetResponse 
                 { 
                     IsIncomplete = !requestIsComplete,
