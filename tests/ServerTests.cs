@@ -173,6 +173,85 @@ namespace FaceRecognition.Tests
         }
 
         [Fact]
+        public void ACapturedFaceIsMatchedAgainstThePersons()
+        {
+            var setting = EmulatorSetting();
+            // The emulator scores 0.50 to 0.94, so every person matches.
+            setting.MatchListSimilarity = 0.5;
+            _server.Call(service => service.Setup(setting));
+            var users = EFRecognitionFactory.CreateUsers(setting.ServerSettings.Id, null);
+            var persons = new[] { "Ivanov", "Petrov" }.Select(surname =>
+            {
+                var id = Guid.NewGuid();
+                users.Update(new ProtocolData
+                {
+                    Id = id,
+                    Timestamp = DateTime.UtcNow,
+                    Details = new Details[]
+                    {
+                        new ImageData { Id = Guid.NewGuid(), Image = new byte[] { 1 } },
+                        // A person's template takes the person's id, as the engine gives it.
+                        new FirData { Id = id, Data = new byte[] { 1 }, Vendor = "FaceRecognitionEmulator", Version = new Version(1, 0) },
+                        new PersonDetails { Id = id, Surname = surname },
+                    }
+                });
+                return id;
+            }).ToArray();
+
+            var folder = System.IO.Path.GetDirectoryName(FacePicture());
+            var picture = FacePicture();
+            var face = Guid.NewGuid();
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, face + ".txt"), string.Join("\n",
+                "listen 900", "wait CAM_FACECAPTURE:3.1",
+                $"msg CAM_FACECAPTURE:3.1 CAM_FACECAPTURE|3.1|FACE_DETECTED|guid<{face}>",
+                $"frame CAM_FACECAPTURE:3.1 {System.IO.Path.GetFileName(picture)} {face}|3.1|FRAME|",
+                $"msg CAM_FACECAPTURE:3.1 CAM_FACECAPTURE|3.1|FACE_LEAVE|guid<{face}>"));
+            var host = IntellectCore.Run(System.IO.Path.Combine(folder, face + ".txt"));
+            try
+            {
+                _server.Call(service => service.AddFaceChannel(Channel("3.1")));
+                Assert.Equal(face, Assert.Single(Protocols(setting.ServerSettings.Id, 1)).Id);
+
+                var protocols = EFRecognitionFactory.CreateProtocols(setting.ServerSettings.Id, null);
+                var byFace = new Criteria { Filters = new FilterCriterion[] { new IdCriterion { Ids = new[] { face } } }, PageInfo = new PageInfo { Index = 0, Size = 10 } };
+                var matches = protocols.GetSimilarityResult(byFace);
+                for (var i = 0; i < 50 && matches.TotalCount < 2; i++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    matches = protocols.GetSimilarityResult(byFace);
+                }
+                Assert.Equal(persons.OrderBy(p => p), matches.Items.Select(m => m.Protocol.Id).OrderBy(p => p));
+                Assert.All(matches.Items, m => Assert.InRange(m.Similarity, 0.5, 0.95));
+                Assert.Contains(matches.Items, m => m.Protocol.Details.OfType<PersonDetails>().Single().Surname == "Petrov");
+            }
+            finally
+            {
+                host.Kill();
+                _server.Call(service => service.Stop());
+            }
+        }
+
+        [Fact]
+        public void TheInProcessClientServesPersonsSearchesAndProtocols()
+        {
+            var example = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+                "\"" + System.IO.Path.Combine(ServerFixture.Root, "out", "Modules", "FaceRecognition", "InProcessClientExample.exe") + "\" \"" + FacePicture() + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            var output = example.StandardOutput.ReadToEnd();
+            Assert.True(example.WaitForExit(60000));
+            Assert.Equal(0, example.ExitCode);
+            Assert.Contains("Petrov", output);
+            Assert.Contains("search complete", output);
+            Assert.Contains("requests: 1", output);
+            Assert.Contains("request removed", output);
+            Assert.Contains("person removed", output);
+            Assert.DoesNotContain("error", output);
+        }
+
+        [Fact]
         public void SetupWithAMissingPluginAnswersInvalidLicence()
         {
             Assert.Throws<FaultException<InvalidLicenceFault>>(() => _server.Call(service => service.Setup(EmulatorSetting("NoSuchPlugin.dll"))));

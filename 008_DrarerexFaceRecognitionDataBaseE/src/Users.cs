@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
@@ -318,21 +320,32 @@ namespace Drarerex.FaceRecognition.DataBase.EF
         #endregion
 
         /// <summary>
-        /// Maps only id and timestamp into the business object. The server, photos, templates,
-        /// details, group and deletion mark are not carried. The model argument is not used.
+        /// Builds the exchanged data object: photos, then templates, then the person's info when
+        /// there is one.
         /// </summary>
         public Common.Facade.ProtocolData GetEntity(FaceModelContainer model)
         {
+            var details = new List<Common.Facade.Details>();
+            details.AddRange(UserPhotos.Select(photo => photo.GetEntity(model)));
+            details.AddRange(UserFirs.Select(fir => fir.GetEntity(model)));
+            if (UserInfo != null)
+            {
+                var info = UserInfo.GetEntity(model);
+                info.Id = id;
+                details.Add(info);
+            }
             return new Common.Facade.ProtocolData()
                                          {
                                              Id = id,
-                                             Timestamp = timestamp
+                                             Timestamp = timestamp,
+                                             Details = details.ToArray()
                                          };
         }
 
         /// <summary>
-        /// The inverse of GetEntity. A null value is rejected before any property is touched, so a
-        /// failed call leaves the entity unchanged.
+        /// The inverse of GetEntity. Photos and templates are matched by id and updated in place,
+        /// new ones are attached; the person's info is kept under the person's id. A null value is
+        /// rejected before any property is touched.
         /// </summary>
         public void SetEntity(FaceModelContainer model, Common.Facade.ProtocolData value)
         {            
@@ -341,6 +354,37 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             // Always assigns timestamp, which marks an attached object modified even when the
             // value is the same.
             timestamp = value.Timestamp;
+            foreach (var detail in value.Details ?? new Common.Facade.Details[0])
+            {
+                if (detail is Common.Facade.ImageData)
+                {
+                    var photo = UserPhotos.FirstOrDefault(p => p.id == detail.Id);
+                    if (photo == null)
+                    {
+                        photo = new UserPhotos { parent_id = id };
+                        UserPhotos.Add(photo);
+                    }
+                    photo.SetEntity(model, (Common.Facade.ImageData)detail);
+                }
+                if (detail is Common.Facade.FirData)
+                {
+                    var fir = UserFirs.FirstOrDefault(f => f.id == detail.Id);
+                    if (fir == null)
+                    {
+                        fir = new UserFirs { parent_id = id };
+                        UserFirs.Add(fir);
+                    }
+                    fir.SetEntity(model, (Common.Facade.FirData)detail);
+                }
+                if (detail is Common.Facade.PersonDetails)
+                {
+                    if (UserInfo == null)
+                    {
+                        UserInfo = new UserInfo { id = id };
+                    }
+                    UserInfo.SetEntity(model, (Common.Facade.PersonDetails)detail);
+                }
+            }
         }
     }
 }

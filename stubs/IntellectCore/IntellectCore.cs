@@ -75,6 +75,8 @@ namespace IntellectStandIn
         private static void listen(int port)
         {
             var listener = new TcpListener(IPAddress.Loopback, port);
+            // A port just left by an earlier run can be taken again at once.
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             Console.WriteLine("listening on " + port);
             new Thread(() =>

@@ -101,7 +101,8 @@ namespace RecognitionServer.DrarerexClient
             ProtocolData request2 = new ProtocolData();
             request2.Id = requestId;
             request2.Timestamp = DateTime.UtcNow;
-            request2.Details = new Details[] { new RequestDetails() };
+            // A request has no other criteria than its image, stored as none.
+            request2.Details = new Details[] { new RequestDetails { Criteria = string.Empty } };
             
 			requestSearch.CompleteAdd( request2 );
             // The error handler is attached only after CompleteAdd returns, so an error raised

@@ -86,9 +86,8 @@ namespace RecognitionServer.Implementation
 
 		void setupDB()
 		{
-			IMatchListTable matchList = null;
-			// matchList is null here, so the protocol database is created without a match list
-			// table.
+			// The persons (users store) are the match list that live protocols are compared with.
+			IMatchListTable matchList = Drarerex.FaceRecognition.DataBase.EF.EFRecognitionFactory.CreateUsers(Settings.Id, null);
 			PassProtocol = Drarerex.FaceRecognition.DataBase.EF.EFRecognitionFactory.CreateProtocols(Settings.Id, matchList);
 			RequestProtocol = Drarerex.FaceRecognition.DataBase.EF.EFRecognitionFactory.CreateRequests(Settings.Id, PassProtocol);
 
