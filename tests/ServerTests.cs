@@ -9,6 +9,7 @@ using Xunit;
 
 namespace FaceRecognition.Tests
 {
+    [Collection("server")]
     public partial class ServerTests : IClassFixture<ServerFixture>
     {
         private readonly ServerFixture _server;

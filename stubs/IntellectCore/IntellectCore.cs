@@ -2,10 +2,11 @@
 // of one command a line, to the programs that connect to it through the IIDK connector stand-in
 // (stubs/IntellectConnector), and prints every line they send:
 //   listen <port>                         accept connections on 127.0.0.1:<port>
-//   wait <connection id>                  until a connection with that id has said HELLO
+//   wait <connection>                     until such a connection has said HELLO
+// A connection is named by the id it said HELLO with, or by :<port> for those on that port.
 //   sleep <milliseconds>
-//   msg <connection id> <message>         a host message, TYPE|ID|ACTION|name<value>,...
-//   frame <connection id> <image> <subtitle message>   a video frame from an image file (path
+//   msg <connection> <message>             a host message, TYPE|ID|ACTION|name<value>,...
+//   frame <connection> <image> <subtitle message>      a video frame from an image file (path
 //                                         relative to the script) stamped with the current time
 // Lines that start with # and blank lines are skipped. "IntellectCore --image <file> <text>"
 // writes a JPEG face picture with the text on it, for making frames.
@@ -24,7 +25,7 @@ namespace IntellectStandIn
 {
     internal static class IntellectCore
     {
-        private static readonly List<KeyValuePair<string, StreamWriter>> _connections = new List<KeyValuePair<string, StreamWriter>>();
+        private static readonly List<Tuple<string, int, StreamWriter>> _connections = new List<Tuple<string, int, StreamWriter>>();
 
         private static int Main(string[] args)
         {
@@ -84,12 +85,12 @@ namespace IntellectStandIn
                 while (true)
                 {
                     var client = listener.AcceptTcpClient();
-                    new Thread(() => serve(client)) { IsBackground = true }.Start();
+                    new Thread(() => serve(client, port)) { IsBackground = true }.Start();
                 }
             }) { IsBackground = true }.Start();
         }
 
-        private static void serve(TcpClient client)
+        private static void serve(TcpClient client, int port)
         {
             var reader = new StreamReader(client.GetStream());
             var writer = new StreamWriter(client.GetStream()) { AutoFlush = true };
@@ -104,7 +105,7 @@ namespace IntellectStandIn
                         id = line.Substring(6);
                         lock (_connections)
                         {
-                            _connections.Add(new KeyValuePair<string, StreamWriter>(id, writer));
+                            _connections.Add(Tuple.Create(id, port, writer));
                         }
                     }
                     Console.WriteLine(id + ": " + line);
@@ -115,7 +116,7 @@ namespace IntellectStandIn
             }
             lock (_connections)
             {
-                _connections.RemoveAll(c => c.Value == writer);
+                _connections.RemoveAll(c => c.Item3 == writer);
             }
             Console.WriteLine(id + " disconnected");
         }
@@ -124,7 +125,7 @@ namespace IntellectStandIn
         {
             lock (_connections)
             {
-                return _connections.Where(c => c.Key == id).Select(c => c.Value).ToList();
+                return _connections.Where(c => c.Item1 == id || ":" + c.Item2 == id).Select(c => c.Item3).ToList();
             }
         }
 

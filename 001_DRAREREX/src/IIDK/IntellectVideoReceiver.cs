@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using System.Reflection;
 using DRAREREX.Misc;
 
 namespace DRAREREX.IIDK
@@ -11,10 +9,6 @@ namespace DRAREREX.IIDK
     /// </summary>
     public class IntellectVideoReceiver : IDisposable
     {
-        /// <summary>
-        /// The host's connector library, found beside the modules.
-        /// </summary>
-        private const string CONNECTOR_ASSEMBLY = "IntellectConnector";
         private const int VIDEO_PORT = 900;
 
         private IIntellectConnector _connector;
@@ -23,8 +17,7 @@ namespace DRAREREX.IIDK
 
         public IntellectVideoReceiver()
         {
-            var type = Assembly.Load(CONNECTOR_ASSEMBLY).GetExportedTypes().First(t => !t.IsAbstract && typeof(IIntellectConnector).IsAssignableFrom(t));
-            _connector = (IIntellectConnector)Activator.CreateInstance(type);
+            _connector = IntellectConnectorLoader.Create();
             _connector.ReceiveBitmap = true;
             _connector.OnConnected += onConnected;
             _connector.OnDisconnected += onDisconnected;

@@ -1,4 +1,4 @@
-using System.Data.OleDb;
+using System.Data.Common;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -30,7 +30,7 @@ namespace FaceRecognitionProxy {
             get {
                 // Parses the connection string each time. The indexer throws if the string has no
                 // Initial Catalog key.
-                var connectionStringBuilder = new OleDbConnectionStringBuilder(ConnectionString);
+                var connectionStringBuilder = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
                 return connectionStringBuilder[INITIAL_CATALOG].ToString();
             }
         }

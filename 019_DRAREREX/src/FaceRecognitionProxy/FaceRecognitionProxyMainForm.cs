@@ -11,7 +11,6 @@ using FaceRecognitionProxy.Client;
 using FaceRecognitionProxy.GlobalSetting;
 using FaceRecognitionProxy.Properties;
 using DRAREREX.Clients.Interface;
-using DRAREREX.Clients.Objects;
 using DRAREREX.GUI;
 using DRAREREX.Misc;
 using DRAREREX.Misc.Array;
