@@ -8,13 +8,21 @@ using Xunit;
 namespace FaceRecognition.Tests
 {
     /// <summary>
-    /// Runs out/IntellectCore.exe, the host core stand-in, and collects what it prints.
+    /// Runs out/IntellectCore.exe, the host core stand-in, and the other programs, and collects
+    /// what they print.
     /// </summary>
     internal static class IntellectCore
     {
         public static Process Run(params string[] args)
         {
-            var exe = Path.Combine(ServerFixture.Root, "out", "IntellectCore.exe");
+            return Start(Path.Combine(ServerFixture.Root, "out", "IntellectCore.exe"), args);
+        }
+
+        /// <summary>
+        /// Runs a program of the build under Mono, collecting what it prints.
+        /// </summary>
+        public static Process Start(string exe, params string[] args)
+        {
             var process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + string.Join("\" \"", args) + "\"")
             {
                 UseShellExecute = false,
@@ -28,6 +36,14 @@ namespace FaceRecognition.Tests
         }
 
         private static readonly System.Collections.Concurrent.ConcurrentDictionary<Process, StringBuilder> Outputs = new System.Collections.Concurrent.ConcurrentDictionary<Process, StringBuilder>();
+
+        public static string Output(Process process)
+        {
+            lock (Outputs[process])
+            {
+                return Outputs[process].ToString();
+            }
+        }
 
         public static void WaitForLine(Process process, string line, int seconds = 20)
         {

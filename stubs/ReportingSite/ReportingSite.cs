@@ -3,6 +3,9 @@
 //   ReportingSite <photo.jpg> [author]
 // creates a photo search, polls its status until it ends, lists the requests, reads the found
 // faces and the first face's photo, and bookmarks the search.
+//   ReportingSite --configuration
+// hosts the site's configuration service (address in ReportingSite.exe.config) and prints the
+// plug-in configurations that the web proxy applies, until ended.
 using System;
 using System.IO;
 using System.Linq;
@@ -23,8 +26,17 @@ namespace ReportingStandIn
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: ReportingSite <photo.jpg> [author]");
+                Console.Error.WriteLine("usage: ReportingSite <photo.jpg> [author] | ReportingSite --configuration");
                 return 2;
+            }
+            if (args[0] == "--configuration")
+            {
+                using (var host = new ServiceHost(typeof(ConfigurationService)))
+                {
+                    host.Open();
+                    Console.WriteLine("configuration service open");
+                    Thread.Sleep(Timeout.Infinite);
+                }
             }
             var service = new ChannelFactory<IFaceService>("faces").CreateChannel();
             var request = new ProtocolSearch
@@ -69,6 +81,19 @@ namespace ReportingStandIn
             service.SetBookmark(request.Uid, new[] { "stand-in" }, "searched by the reporting site stand-in");
             Console.WriteLine("bookmarked");
             return 0;
+        }
+    }
+
+    /// <summary>
+    /// Prints what the web proxy applies.
+    /// </summary>
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    public class ConfigurationService : IConfigurationService
+    {
+        public void Apply(string pluginName, DRAREREX.Reporting.Plugin.Settings.PluginConfiguration configuration)
+        {
+            var servers = (configuration as DRAREREX.Reporting.FacePlugin.Settings.FaceConfiguration)?.Servers ?? new DRAREREX.Reporting.FacePlugin.Models.Api.Server[0];
+            Console.WriteLine("Apply({0}): {1}", pluginName, string.Join(", ", servers.Select(server => server.Address + " " + server.Id)));
         }
     }
 }

@@ -6,5 +6,10 @@ namespace FaceRecognitionProxy.DomanObject
  public class FaceServer : RecognitionServer.DomanObject.DrarerexBaseObject
  {
   public string Url;
+
+  // Servers are the same when their host object is, so a deleted one leaves its set.
+  public override bool Equals(object obj) => obj is FaceServer server && server.Id == Id;
+
+  public override int GetHashCode() => Id.GetHashCode();
  }
 }
