@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using DRAREREX.Misc;
+using Xunit;
+
+namespace FaceRecognition.Tests
+{
+    /// <summary>
+    /// The host's setup panels, loaded by the host example under Xvfb: each loads a parameter
+    /// string and saves what it shows.
+    /// </summary>
+    public class PanelTests
+    {
+        /// <summary>
+        /// The saved strings of the DLL's panels, one a line, after loading them with the parameters.
+        /// </summary>
+        internal static string[] LoadAndSave(string panelDll, string parameters)
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            File.WriteAllText(file, parameters);
+            var host = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xvfb-run",
+                $"-a mono \"{Path.Combine(ServerFixture.Root, "out", "MdlHost.exe")}\" \"{Path.Combine(ServerFixture.Root, "out", "Modules", panelDll)}\" \"{file}\" 0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            var output = host.StandardOutput.ReadToEnd();
+            Assert.True(host.WaitForExit(60000));
+            return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()).Where(l => l.StartsWith("X|")).ToArray();
+        }
+
+        [Fact]
+        public void TheWebViewerPanelsSaveWhatTheyLoaded()
+        {
+            var window = new Msg("X", "X", "X");
+            window.SetParam("settings", StringEncoder.EncodeBase64("<WindowSettings><Visible>true</Visible><AllowedMove>true</AllowedMove></WindowSettings>"));
+            var viewer = "face_recognition_web_count<2>,face_recognition_web_id_0<w1>,face_recognition_web_name_0<Web one>,"
+                         + "face_recognition_web_id_1<w2>,face_recognition_web_name_1<Web two>,face_recognition_web_id<w2>";
+            var saved = LoadAndSave("WebViewerMdl.dll", window + "," + viewer).Select(s => new Msg(s)).ToArray();
+
+            var server = saved.Single(m => m.ContainsParam("caption"));
+            Assert.Equal("w2", server.GetParam("face_recognition_web_id"));
+            Assert.Equal("Web two", server.GetParam("caption"));
+            Assert.Contains("lang=en-US", server.GetParam("url"));
+            var settings = saved.Single(m => m.ContainsParam("settings")).ToString();
+            Assert.Contains("<Visible>true</Visible>", StringEncoder.DecodeBase64(new Msg(settings).GetParam("settings")));
+            Assert.Contains(settings, LoadAndSave("WebViewerMdl.dll", settings));
+        }
+    }
+}
