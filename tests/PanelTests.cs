@@ -47,5 +47,17 @@ namespace FaceRecognition.Tests
             Assert.Contains("<Visible>true</Visible>", StringEncoder.DecodeBase64(new Msg(settings).GetParam("settings")));
             Assert.Contains(settings, LoadAndSave("WebViewerMdl.dll", settings));
         }
+    
+        [Fact]
+        public void TheWebRecognitionPanelSavesTheChosenServers()
+        {
+            var available = "X|X|X|face_recognition_count<3>,face_recognition_object_id_0<s1>,face_recognition_name_0<Server one>,"
+                            + "face_recognition_object_id_1<s2>,face_recognition_name_1<Server two>,face_recognition_object_id_2<s3>,face_recognition_name_2<Server three>";
+            var saved = Assert.Single(LoadAndSave("RecognitionWeb.dll", available + ",FACERECOGNITION.facerecognition_id_count<1>,FACERECOGNITION.facerecognition_id_0<s2>"));
+            var msg = new Msg(saved);
+            Assert.Equal(1, msg.GetCount("FACERECOGNITION.facerecognition_id"));
+            Assert.Equal("s2", msg.GetParam("FACERECOGNITION.facerecognition_id_0"));
+            Assert.Equal(saved, Assert.Single(LoadAndSave("RecognitionWeb.dll", available + "," + saved.Substring("X|X|X|".Length))));
+        }
     }
 }
