@@ -59,5 +59,29 @@ namespace FaceRecognition.Tests
             Assert.Equal("s2", msg.GetParam("FACERECOGNITION.facerecognition_id_0"));
             Assert.Equal(saved, Assert.Single(LoadAndSave("RecognitionWeb.dll", available + "," + saved.Substring("X|X|X|".Length))));
         }
+    
+        [Fact]
+        public void TheRecognitionServerPanelSavesTheModuleSettingForTheProxy()
+        {
+            var setting = ServerTests.EmulatorSetting();
+            setting.MatchListSimilarity = 0.75;
+            setting.ServerSettings.WriteProtocolsAfterCompletion = true;
+            var serializer = new DRAREREX.Serialization.XmlStringSerializer<Recognition.Setting.ModuleSetting>();
+            Assert.True(serializer.Serialize(setting));
+            var detectors = "X|X|X|cam_facecapture_count<2>,cam_facecapture_id_0<" + Guid.NewGuid() + ">,cam_facecapture_object_id_0<c1>,cam_facecapture_name_0<Capture one>,"
+                            + "cam_facecapture_id_1<" + Guid.NewGuid() + ">,cam_facecapture_object_id_1<c2>,cam_facecapture_name_1<Capture two>";
+            var saved = Assert.Single(LoadAndSave("Recognition.dll", detectors + ",FACECAPTURE.facecapture_id_count<1>,FACECAPTURE.facecapture_id_0<c2>,setting<"
+                                                                  + StringEncoder.EncodeBase64(serializer.XML) + ">"));
+
+            var msg = new Msg(saved);
+            Assert.Equal("c2", Assert.Single(MsgHelper.GetList(msg, "FACECAPTURE.facecapture_id", msg.GetParam)));
+            // What the server proxy reads from the host.
+            var read = Recognition.Setting.ModuleSetting.FromXml(StringEncoder.DecodeBase64(msg.GetParam("setting")));
+            Assert.Equal(0.75, read.MatchListSimilarity);
+            Assert.True(read.ServerSettings.WriteProtocolsAfterCompletion);
+            Assert.Equal("EmuPlugin.dll", read.ServerSettings.PluginDll);
+            Assert.Equal(setting.ServerSettings.SerializedPluginSettings, read.ServerSettings.SerializedPluginSettings);
+            Assert.Equal(saved, Assert.Single(LoadAndSave("Recognition.dll", detectors + "," + saved.Substring("X|X|X|".Length))));
+        }
     }
 }

@@ -6,7 +6,6 @@ namespace Recognition.UI
     using System.Windows.Forms;
 
     using DRAREREX.AppSetting;
-    using DRAREREX.ConnectionForms.TextUpdater;
     using DRAREREX.Misc;
 
     using Drarerex.Localization.LocalizedPropertyGrid;
@@ -15,16 +14,15 @@ namespace Recognition.UI
     using RecognitionContracts;
 
     using RecognitionServer.Facade;
-    using RecognitionServer.Local;
 
     public partial class SetupServerForm : Form
     {
-        private const string SETTINGS_DLL = "*settings.dll";
+        private const string SETTINGS_DLL = "*Settings.dll";
         /// <summary>
         /// Localization folder plus the plugin DLL name without extension, e.g. "X.dll" gives
-        /// "&lt;folder&gt;\X.xml".
+        /// "&lt;folder&gt;/X.xml".
         /// </summary>
-        private const string LOCALIZED_SETTINGS_FORMAT = @"{0}\{1}.xml";
+        private const string LOCALIZED_SETTINGS_FORMAT = "{0}/{1}.xml";
 
         public SetupServerForm()
         {
