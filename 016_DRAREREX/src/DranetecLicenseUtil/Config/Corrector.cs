@@ -16,7 +16,7 @@ namespace DranetecLicenseUtil.Config
     {
         const string CONFIG_FORMAT = "{0}.cfg";
         const string LICENSE_FORMAT = "{0}License.cfg";
-        const string BIN_FOLDER = "Bin";
+        const string BIN_FOLDER = "bin";
         const string LICCOPY = "liccopy.exe";
         const string ENGINE_FOLDER_PATTERN = "MAINDIR";
         const string LICENSE_COMMAND_FORMAT = "-f {0} -l {1}";

@@ -1,0 +1,42 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace FaceRecognition.Tests
+{
+    /// <summary>
+    /// The licence utility run from a copy beside an engine folder, with an expired licence file.
+    /// </summary>
+    public class LicenseUtilTests
+    {
+        [Fact]
+        public void TheLicenceIsMergedWhereTheEngineFilesAre()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var built = Path.Combine(ServerFixture.Root, "out", "Modules", "FaceRecognition");
+            foreach (var file in new[] { "DranetecLicenseUtil.exe", "DRAREREX.dll", "log4net.dll" })
+            {
+                File.Copy(Path.Combine(built, file), Path.Combine(folder, file));
+            }
+            var bin = Directory.CreateDirectory(Path.Combine(folder, "Dranetec8", "bin")).FullName;
+            File.Copy(Path.Combine(ServerFixture.Root, "out", "stubs", "liccopy.exe"), Path.Combine(bin, "liccopy.exe"));
+            File.WriteAllLines(Path.Combine(bin, "Dranetec8.cfg"), new[] { "FRSDK.Path = MAINDIR/bin", "FRSDK.LicenseValidity = none" });
+            File.WriteAllLines(Path.Combine(bin, "Dranetec8License.cfg"), new[] { "FRSDK.LicenseValidity = 2001-01-01", "FRSDK.MaxFIRInstances = 5" });
+
+            var util = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "DranetecLicenseUtil.exe") + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            var output = util.StandardOutput.ReadToEnd();
+            Assert.True(util.WaitForExit(60000));
+
+            Assert.Contains("Dranetec8: license information has been successfully added", output);
+            Assert.Contains("Dranetec5: configuration files not found", output);
+            Assert.Equal(new[] { "FRSDK.Path = " + Path.Combine(folder, "Dranetec8") + "/bin", "FRSDK.LicenseValidity = 2001-01-01", "FRSDK.MaxFIRInstances = 5" },
+                         File.ReadAllLines(Path.Combine(bin, "Dranetec8.cfg")));
+            Assert.True(File.Exists(Path.Combine(folder, "DranetecLicenseUtil.exe.LOG")));
+        }
+    }
+}
