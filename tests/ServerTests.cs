@@ -124,7 +124,8 @@ namespace FaceRecognition.Tests
                 Assert.True(core.WaitForExit(20000));
                 // The third face comes on a second capture, seen by a module that writes on completion.
                 var capture = i < 2 ? "CAM_FACECAPTURE:2.1" : "CAM_FACECAPTURE:2.2";
-                script.AppendLine(i == 2 ? "wait " + capture : i == 0 ? "wait " + capture : string.Empty);
+                // Each capture's script waits for its connection first.
+                script.AppendLine(i == 1 ? string.Empty : "wait " + capture);
                 script.AppendLine($"msg {capture} CAM_FACECAPTURE|{capture.Substring(16)}|FACE_DETECTED|guid<{faces[i]}>");
                 script.AppendLine($"frame {capture} {i}.jpg {faces[i]}|{capture.Substring(16)}|FRAME|");
                 script.AppendLine($"frame {capture} {i}.jpg {faces[i]}|{capture.Substring(16)}|FRAME|");
