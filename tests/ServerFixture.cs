@@ -61,8 +61,7 @@ namespace FaceRecognition.Tests
         /// </summary>
         public T Search<T>(Func<IFaceService, T> call)
         {
-            var ambient = Transaction.Current;
-            try
+            return keepingAmbientTransaction(() =>
             {
                 if (_faces == null || ((ICommunicationObject)_faces).State == CommunicationState.Faulted)
                 {
@@ -71,6 +70,19 @@ namespace FaceRecognition.Tests
                     _faces = new ChannelFactory<IFaceService>(binding, FACES_ADDRESS).CreateChannel();
                 }
                 return call(_faces);
+            });
+        }
+
+        /// <summary>
+        /// Mono's WCF client leaves a transaction of its own as the thread's ambient one, which the
+        /// data layer's transaction scopes would then join and never commit.
+        /// </summary>
+        private static T keepingAmbientTransaction<T>(Func<T> call)
+        {
+            var ambient = Transaction.Current;
+            try
+            {
+                return call();
             }
             finally
             {
@@ -89,12 +101,9 @@ namespace FaceRecognition.Tests
         /// </summary>
         public T Call<T>(Func<IRecognitionService, T> call, int attempt = 0)
         {
-            // Mono's WCF client leaves a transaction of its own as the thread's ambient one, which
-            // the data layer's transaction scopes would then join and never commit.
-            var ambient = Transaction.Current;
             try
             {
-                return call(channel());
+                return keepingAmbientTransaction(() => call(channel()));
             }
             catch (EndpointNotFoundException) when (attempt < 50)
             {
@@ -102,10 +111,6 @@ namespace FaceRecognition.Tests
                 _channel = null;
                 Thread.Sleep(200);
                 return Call(call, attempt + 1);
-            }
-            finally
-            {
-                Transaction.Current = ambient;
             }
         }
 

@@ -1,13 +1,14 @@
 // Stand-in for the Intellect host core and its video server. It plays a script, a plain text file
 // of one command a line, to the programs that connect to it through the IIDK connector stand-in
 // (stubs/IntellectConnector), and prints every line they send:
-//   listen <port>                         accept connections on 127.0.0.1:<port>
-//   wait <connection>                     until such a connection has said HELLO
-// A connection is named by the id it said HELLO with, or by :<port> for those on that port.
+//   listen <port>                      accept connections on 127.0.0.1:<port>
+//   wait <connection>                  until such a connection has said HELLO
 //   sleep <milliseconds>
-//   msg <connection> <message>             a host message, TYPE|ID|ACTION|name<value>,...
-//   frame <connection> <image> <subtitle message>      a video frame from an image file (path
-//                                         relative to the script) stamped with the current time
+//   msg <connection> <message>         a host message, TYPE|ID|ACTION|name<value>,...
+//   frame <connection> <image> <subtitle message>
+//                                      a video frame from an image file (path relative to the
+//                                      script) stamped with the current time
+// A connection is named by the id it said HELLO with, or by :<port> for those on that port.
 // Lines that start with # and blank lines are skipped. "IntellectCore --image <file> <text>"
 // writes a JPEG face picture with the text on it, for making frames.
 using System;
