@@ -184,6 +184,15 @@ CREATE TABLE servers_facecaptures (
     PRIMARY KEY (server_id, facecapture_id)
 );
 
+-- FrsPlugin's keys in a server's FRS store and the host records they stand for.
+CREATE TABLE frslink (
+    server_id uuid NOT NULL,
+    external_id int8 NOT NULL,
+    internal_id uuid,
+    timestamp timestamp NOT NULL,
+    PRIMARY KEY (server_id, external_id)
+);
+
 ALTER TABLE facecaptures ADD FOREIGN KEY (parent_id) REFERENCES cams (id) ON DELETE CASCADE;
 ALTER TABLE protocols ADD FOREIGN KEY (server_id) REFERENCES servers (id) ON DELETE CASCADE;
 ALTER TABLE requests ADD FOREIGN KEY (server_id) REFERENCES servers (id) ON DELETE CASCADE;

@@ -28,14 +28,14 @@ namespace FaceRecognition.Tests
         /// <summary>
         /// A module of the emulator engine on the test database; each test leaves it stopped.
         /// </summary>
-        internal static ModuleSetting EmulatorSetting(string pluginDll = "EmuPlugin.dll")
+        internal static ModuleSetting EmulatorSetting(string pluginDll = "EmuPlugin.dll", RecognitionContracts.IPluginSettings pluginSettings = null)
         {
             var setting = new ModuleSetting { MatchListSimilarity = 0.8 };
             setting.ServerSettings.Id = Guid.NewGuid();
             setting.ServerSettings.PluginDll = pluginDll;
             setting.ServerSettings.DBConnectionString = Environment.GetEnvironmentVariable("FACE_RECOGNITION_DB");
             setting.ServerSettings.DBCleanTime = TimeSpan.FromHours(3);
-            setting.ServerSettings.SetPluginSettings(new EmuPlugin.PluginSettings { MaxFirPerPerson = 3 });
+            setting.ServerSettings.SetPluginSettings(pluginSettings ?? new EmuPlugin.PluginSettings { MaxFirPerPerson = 3 });
             return setting;
         }
 

@@ -10,7 +10,7 @@
 //                                      script) stamped with the current time
 // A connection is named by the id it said HELLO with, or by :<port> for those on that port.
 // Lines that start with # and blank lines are skipped. "IntellectCore --image <file> <text>"
-// writes a JPEG face picture with the text on it, for making frames.
+// writes a JPEG face picture with the text on it, for making frames; one text, one person.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -148,9 +148,12 @@ namespace IntellectStandIn
             {
                 graphics.Clear(Color.LightGray);
                 graphics.FillEllipse(Brushes.Tan, 20, 20, 120, 160);
-                graphics.FillEllipse(Brushes.Black, 50, 70, 15, 10);
-                graphics.FillEllipse(Brushes.Black, 95, 70, 15, 10);
-                graphics.DrawArc(Pens.Brown, 55, 110, 50, 30, 20, 140);
+                // The eyes and mouth follow from the text: pictures with one text show one person.
+                var person = text.Aggregate(17, (hash, c) => hash * 31 + c) & int.MaxValue;
+                int eyeLeft = 42 + person % 12, eyeTop = 62 + person / 12 % 16, mouthTop = 105 + person / 192 % 16;
+                graphics.FillEllipse(Brushes.Black, eyeLeft, eyeTop, 15, 10);
+                graphics.FillEllipse(Brushes.Black, 145 - eyeLeft, eyeTop, 15, 10);
+                graphics.DrawArc(Pens.Brown, 55, mouthTop, 50, 30, 20, 140);
                 graphics.DrawString(text, SystemFonts.DefaultFont, Brushes.Blue, 5, 185);
                 bitmap.Save(file, ImageFormat.Jpeg);
             }

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Diagnostics;
 using DRAREREX.Misc.Enumerable;
 using FrsPlugin;

@@ -195,8 +195,7 @@ namespace Pelrirel
         }
 
         /// <summary>
-        /// The pointer arithmetic casts to int, so addresses are treated as 32-bit. The caller
-        /// frees the block.
+        /// The caller frees the block.
         /// </summary>
         static IntPtr FromPAIR_INT_FLOAT(PAIR_INT_FLOAT[] pairs)
         {
@@ -205,7 +204,7 @@ namespace Pelrirel
             
             for (int i = 0; i < pairs.Length; i++)
             {
-                IntPtr pos = (IntPtr)((int)(IntPtr)ptrRes + i * size);
+                IntPtr pos = IntPtr.Add(ptrRes, i * size);
                 Marshal.StructureToPtr(pairs[i], pos, false);
             }
 
@@ -223,7 +222,7 @@ namespace Pelrirel
 
             for (int i = 0; i < size; i++)
             {
-                IntPtr pos = (IntPtr)((int)(IntPtr)ptr + i * sizePair);
+                IntPtr pos = IntPtr.Add(ptr, i * sizePair);
                 pairs[i] = (PAIR_INT_FLOAT)Marshal.PtrToStructure(pos, typeof(PAIR_INT_FLOAT));
             }
 
