@@ -1,11 +1,10 @@
 /* Stand-in for the FRS vendor's native client FRSClient.dll and the FRS server behind it, which
  * can't be had here; built with gcc as libFRSClient.so next to FrsPlugin.dll. It exports the
- * functions FrsApi imports and does their work locally:
- * - frsCoderS finds one face as the block that stands out from the image's border, with the eyes
- *   at fixed proportions of it, and frsCheckFace moves each eye to the dark spot near it and rates
- *   the face's contrast from 0 to 100;
- * - a template is a small grey crop laid out on the eyes, zero mean and unit length, and two
- *   templates score their correlation, 0 to 1;
+ * functions FrsApi imports and does their work locally, with the face finding and matching of
+ * stubs/FaceImage:
+ * - frsCoderS finds one face, frsCheckFace moves its eyes to the dark spots near them and rates the
+ *   face's contrast from 0 to 100;
+ * - frsDataMake makes a template of the eyes' crop, and the searches score their correlation;
  * - each database name is a folder of templates, one file a key, under the folder that the
  *   setting FRS_DATABASE_PATH names (FRS_DATABASE in the working folder when it is not set).
  * The server name, password and port go to no server here. */
@@ -16,6 +15,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
+#include "../FaceImage/face_image.h"
 
 #define FRS_ERR_NONE 0
 #define FRS_ERR_FALSE 1
@@ -25,10 +25,8 @@
 #define MAX_DB_SIZE 10000
 #define MAX_CLIENTS 64
 #define MAX_TEMPLATES 4096
-#define SIDE 16
-#define CELLS (SIDE * SIDE)
+#define CELLS CROP_CELLS
 
-typedef struct { float x, y; } point;
 typedef struct { point left, right; uint32_t id; } face_loc;
 typedef struct { int32_t count; face_loc faces[10]; } faces_loc;
 typedef struct { uint8_t major, minor, client_major, client_minor; uint32_t max_db_size; } frs_version;
@@ -53,13 +51,6 @@ static const char *store(int handle)
 static const float *template_of(uint32_t hdata)
 {
     return hdata > 0 && hdata <= MAX_TEMPLATES ? templates[hdata - 1] : NULL;
-}
-
-static int pixel(const raw_image *raw, float x, float y)
-{
-    int column = x < 0 ? 0 : x >= raw->width ? (int)raw->width - 1 : (int)x;
-    int row = y < 0 ? 0 : y >= raw->height ? (int)raw->height - 1 : (int)y;
-    return raw->pixels[(size_t)row * raw->width + column];
 }
 
 int frsCreate(const char *server, const char *password, int port, uint8_t mode)
@@ -116,108 +107,33 @@ int frsConnectBase(int handle, const char *name)
     return FRS_ERR_NONE;
 }
 
-/* The face is the band of rows and columns where at least a quarter as many pixels as in the
- * fullest one differ from the border's mean, so a thin caption is left out. */
-int frsCoderS(const raw_image *raw, faces_loc *faces)
+static grey_image grey(const raw_image *raw)
 {
-    uint32_t width = raw->width, height = raw->height;
-    faces->count = 0;
-    if (width < 8 || height < 8)
-        return FRS_ERR_NONE;
-    double background = 0;
-    for (uint32_t x = 0; x < width; x++)
-        background += pixel(raw, x, 0) + pixel(raw, x, height - 1);
-    for (uint32_t y = 0; y < height; y++)
-        background += pixel(raw, 0, y) + pixel(raw, width - 1, y);
-    background /= 2.0 * (width + height);
-    int *rows = calloc(height, sizeof(int)), *columns = calloc(width, sizeof(int));
-    int fullest_row = 0, fullest_column = 0;
-    for (uint32_t y = 0; y < height; y++) {
-        for (uint32_t x = 0; x < width; x++) {
-            if (fabs(pixel(raw, x, y) - background) > 20) {
-                rows[y]++;
-                columns[x]++;
-            }
-        }
-        fullest_row = rows[y] > fullest_row ? rows[y] : fullest_row;
-    }
-    for (uint32_t x = 0; x < width; x++)
-        fullest_column = columns[x] > fullest_column ? columns[x] : fullest_column;
-    int top = -1, bottom = 0, left = -1, right = 0;
-    for (uint32_t y = 0; y < height; y++) {
-        if (rows[y] * 4 >= fullest_row && rows[y] > 0) {
-            top = top < 0 ? (int)y : top;
-            bottom = y;
-        }
-    }
-    for (uint32_t x = 0; x < width; x++) {
-        if (columns[x] * 4 >= fullest_column && columns[x] > 0) {
-            left = left < 0 ? (int)x : left;
-            right = x;
-        }
-    }
-    free(rows);
-    free(columns);
-    if (top < 0 || right - left < 8 || bottom - top < 8)
-        return FRS_ERR_NONE;
-    float face_width = right - left, face_height = bottom - top;
-    faces->count = 1;
-    faces->faces[0].left = (point){ left + 0.3f * face_width, top + 0.35f * face_height };
-    faces->faces[0].right = (point){ left + 0.7f * face_width, top + 0.35f * face_height };
-    faces->faces[0].id = 1;
-    return FRS_ERR_NONE;
+    return (grey_image){ raw->pixels, raw->width, raw->height, raw->width };
 }
 
-/* Moves the eye to the middle of the pixels darker than halfway between the darkest one and the
- * mean of the square around it; fails when nothing there is clearly darker. */
-static int find_eye(const raw_image *raw, point *eye, float radius)
+int frsCoderS(const raw_image *raw, faces_loc *faces)
 {
-    int darkest = 255, count = 0;
-    double sum = 0, x_sum = 0, y_sum = 0;
-    for (float y = eye->y - radius; y <= eye->y + radius; y++) {
-        for (float x = eye->x - radius; x <= eye->x + radius; x++) {
-            int value = pixel(raw, x, y);
-            darkest = value < darkest ? value : darkest;
-            sum += value;
-            count++;
-        }
+    grey_image image = grey(raw);
+    face_box face;
+    faces->count = find_face(&image, &face);
+    if (faces->count > 0) {
+        estimate_eyes(&face, &faces->faces[0].left, &faces->faces[0].right);
+        faces->faces[0].id = 1;
     }
-    double mean = sum / count, limit = (darkest + mean) / 2;
-    if (mean - darkest < 30)
-        return 0;
-    count = 0;
-    for (float y = eye->y - radius; y <= eye->y + radius; y++) {
-        for (float x = eye->x - radius; x <= eye->x + radius; x++) {
-            if (pixel(raw, x, y) <= limit) {
-                x_sum += (int)x;
-                y_sum += (int)y;
-                count++;
-            }
-        }
-    }
-    *eye = (point){ x_sum / count + 0.5f, y_sum / count + 0.5f };
-    return 1;
+    return FRS_ERR_NONE;
 }
 
 int frsCheckFace(const raw_image *raw, point *left, point *right, uint32_t *threshold)
 {
+    grey_image image = grey(raw);
     float distance = hypotf(right->x - left->x, right->y - left->y);
-    if (distance < 4 || !find_eye(raw, left, distance / 3) || !find_eye(raw, right, distance / 3))
+    if (distance < 4 || !find_eye(&image, left, distance / 3) || !find_eye(&image, right, distance / 3))
         return FRS_ERR_FALSE;
     distance = hypotf(right->x - left->x, right->y - left->y);
     float center_x = (left->x + right->x) / 2, center_y = (left->y + right->y) / 2;
-    double sum = 0, squares = 0;
-    int count = 0;
-    for (float y = center_y - distance; y <= center_y + distance; y++) {
-        for (float x = center_x - distance; x <= center_x + distance; x++) {
-            int value = pixel(raw, x, y);
-            sum += value;
-            squares += (double)value * value;
-            count++;
-        }
-    }
-    double deviation = sqrt(squares / count - (sum / count) * (sum / count));
-    *threshold = deviation * 1.5 > 100 ? 100 : (uint32_t)(deviation * 1.5);
+    double mean, spread = deviation(&image, center_x - distance, center_y - distance, center_x + distance, center_y + distance, &mean);
+    *threshold = spread * 1.5 > 100 ? 100 : (uint32_t)(spread * 1.5);
     return FRS_ERR_NONE;
 }
 
@@ -226,33 +142,15 @@ int frsFreeCoderRes(void)
     return FRS_ERR_NONE;
 }
 
-/* The crop spans one eye distance either side of the eyes' middle, from three quarters of it
- * above the eyes to one and three quarters below. */
 int frsDataMake(int handle, uint32_t *hdata, const ibhabito *habito)
 {
     if (!client(handle) || habito->size != sizeof(ibhabito) || habito->data_type != IMG_RAW)
         return FRS_ERR_FALSE;
-    const raw_image *raw = habito->data;
-    point left = habito->eyes[0], right = habito->eyes[1];
-    float across_x = right.x - left.x, across_y = right.y - left.y;
-    float center_x = (left.x + right.x) / 2, center_y = (left.y + right.y) / 2;
+    grey_image image = grey(habito->data);
     float *cells = malloc(CELLS * sizeof(float));
-    double sum = 0, squares = 0;
-    for (int row = 0; row < SIDE; row++) {
-        for (int column = 0; column < SIDE; column++) {
-            float u = -1 + 2.0f * column / (SIDE - 1), v = -0.75f + 2.5f * row / (SIDE - 1);
-            cells[row * SIDE + column] = pixel(raw, center_x + across_x * u - across_y * v, center_y + across_y * u + across_x * v);
-            sum += cells[row * SIDE + column];
-        }
-    }
-    for (int i = 0; i < CELLS; i++) {
-        cells[i] -= sum / CELLS;
-        squares += cells[i] * cells[i];
-    }
-    for (int i = 0; i < MAX_TEMPLATES && squares > 0; i++) {
+    int made = eye_crop(&image, habito->eyes[0], habito->eyes[1], cells);
+    for (int i = 0; i < MAX_TEMPLATES && made; i++) {
         if (templates[i] == NULL) {
-            for (int j = 0; j < CELLS; j++)
-                cells[j] /= sqrt(squares);
             templates[i] = cells;
             *hdata = i + 1;
             return FRS_ERR_NONE;
@@ -341,14 +239,6 @@ int frsInsert(int handle, uint32_t key, uint32_t hdata)
     return fclose(file) == 0 && written ? FRS_ERR_NONE : FRS_ERR_FALSE;
 }
 
-static float score(const float *first, const float *second)
-{
-    double correlation = 0;
-    for (int i = 0; i < CELLS; i++)
-        correlation += first[i] * second[i];
-    return correlation > 0 ? (float)(correlation > 1 ? 1 : correlation) : 0;
-}
-
 typedef struct { const float *probe; pair *pairs; int count, capacity; } search_state;
 
 static void compare_record(uint32_t key, const float *cells, void *state)
@@ -358,7 +248,7 @@ static void compare_record(uint32_t key, const float *cells, void *state)
         search->capacity = search->capacity * 2 + 16;
         search->pairs = realloc(search->pairs, search->capacity * sizeof(pair));
     }
-    search->pairs[search->count++] = (pair){ (int32_t)key, score(search->probe, cells) };
+    search->pairs[search->count++] = (pair){ (int32_t)key, correlate(search->probe, cells) };
 }
 
 static int by_score(const void *first, const void *second)
@@ -377,7 +267,7 @@ int frsSearch(int handle, pair *list, uint32_t *size, uint32_t mode, uint32_t fi
     if (mode == MODE_VERIFY) {
         if (template_of(second) == NULL)
             return FRS_ERR_FALSE;
-        list[0] = (pair){ (int32_t)second, score(probe, template_of(second)) };
+        list[0] = (pair){ (int32_t)second, correlate(probe, template_of(second)) };
         *size = 1;
         return FRS_ERR_NONE;
     }
