@@ -13,24 +13,45 @@ namespace FaceRecognition.Tests
     /// </summary>
     public partial class ServerTests
     {
-        [Fact]
-        public void FrsTemplatesOfCapturedFacesFindTheSamePerson()
+        /// <summary>
+        /// A new folder with a picture of each person, named after the person.
+        /// </summary>
+        private static string Pictures(params string[] persons)
         {
             var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-            foreach (var person in new[] { "Alice", "Bob" })
+            foreach (var person in persons)
             {
                 Assert.True(IntellectCore.Run("--image", Path.Combine(folder, person + ".jpg"), person).WaitForExit(20000));
             }
-            var faces = new[] { Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid() };
-            var script = new System.Text.StringBuilder("listen 900\nwait CAM_FACECAPTURE:5.1\n");
+            return folder;
+        }
+
+        /// <summary>
+        /// Starts the core stand-in on a script that shows each face on the capture with its frames,
+        /// pictures of the folder by name, one face after another.
+        /// </summary>
+        private static System.Diagnostics.Process ShowFaces(string folder, string capture, Guid[] faces, string[][] frames)
+        {
+            var script = new System.Text.StringBuilder($"listen 900\nwait CAM_FACECAPTURE:{capture}\n");
             for (var i = 0; i < faces.Length; i++)
             {
-                script.AppendLine($"msg CAM_FACECAPTURE:5.1 CAM_FACECAPTURE|5.1|FACE_DETECTED|guid<{faces[i]}>");
-                script.AppendLine($"frame CAM_FACECAPTURE:5.1 {(i < 2 ? "Alice" : "Bob")}.jpg {faces[i]}|5.1|FRAME|");
-                script.AppendLine($"msg CAM_FACECAPTURE:5.1 CAM_FACECAPTURE|5.1|FACE_LEAVE|guid<{faces[i]}>");
+                script.AppendLine($"msg CAM_FACECAPTURE:{capture} CAM_FACECAPTURE|{capture}|FACE_DETECTED|guid<{faces[i]}>");
+                foreach (var frame in frames[i])
+                {
+                    script.AppendLine($"frame CAM_FACECAPTURE:{capture} {frame}.jpg {faces[i]}|{capture}|FRAME|");
+                }
+                script.AppendLine($"msg CAM_FACECAPTURE:{capture} CAM_FACECAPTURE|{capture}|FACE_LEAVE|guid<{faces[i]}>");
             }
             File.WriteAllText(Path.Combine(folder, "script.txt"), script.ToString());
-            var host = IntellectCore.Run(Path.Combine(folder, "script.txt"));
+            return IntellectCore.Run(Path.Combine(folder, "script.txt"));
+        }
+
+        [Fact]
+        public void FrsTemplatesOfCapturedFacesFindTheSamePerson()
+        {
+            var folder = Pictures("Alice", "Bob");
+            var faces = new[] { Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid() };
+            var host = ShowFaces(folder, "5.1", faces, new[] { new[] { "Alice" }, new[] { "Alice" }, new[] { "Bob" } });
             var setting = EmulatorSetting("FrsPlugin.dll", new FrsPlugin.FrsPluginSettings());
             try
             {

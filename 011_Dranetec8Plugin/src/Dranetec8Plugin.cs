@@ -20,7 +20,7 @@ namespace Dranetec8Plugin
     {
         public static readonly Version VERSION = new Version(8, 8);
         public const string VENDOR = "Dranetec";
-        private const string CONFIG = @"Dranetec8\bin\Dranetec8.cfg";
+        private const string CONFIG = "Dranetec8/bin/Dranetec8.cfg";
         private const string MAX_FIRS_KEY = "FRSDK.LicenseSettings.MaxFIRInstances";
         private const string LICENSE_VALIDITY_KEY = "FNLicenseValidity";
         private const string REGEX_VALIDITY = @"issued (.*) valid (.*) until (.*)";

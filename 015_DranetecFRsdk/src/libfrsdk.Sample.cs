@@ -79,6 +79,13 @@ unsafe public struct Sample {
   }
 
   ///<summary>
+  ///constructor passing the image with its eye location
+  ///</summary>
+  public Sample(AnnotatedImage annotated_) {
+    image = annotated_.image; shapeimage = null; annotation = annotated_.annotation; annotated = true;
+  }
+
+  ///<summary>
   ///constructor
   /// you won't want to to use this unless you enhance the SDK yourself
   ///</summary>
