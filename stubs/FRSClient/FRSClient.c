@@ -278,7 +278,8 @@ int frsSearch(int handle, pair *list, uint32_t *size, uint32_t mode, uint32_t fi
     qsort(search.pairs, search.count, sizeof(pair), by_score);
     if ((uint32_t)search.count < *size)
         *size = search.count;
-    memcpy(list, search.pairs, *size * sizeof(pair));
+    if (*size > 0)
+        memcpy(list, search.pairs, *size * sizeof(pair));
     free(search.pairs);
     return FRS_ERR_NONE;
 }
