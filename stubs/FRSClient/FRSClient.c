@@ -128,7 +128,7 @@ int frsCheckFace(const raw_image *raw, point *left, point *right, uint32_t *thre
 {
     grey_image image = grey(raw);
     float distance = hypotf(right->x - left->x, right->y - left->y);
-    if (distance < 4 || !find_eye(&image, left, distance / 3) || !find_eye(&image, right, distance / 3))
+    if (distance < 4 || !find_eyes(&image, left, right))
         return FRS_ERR_FALSE;
     distance = hypotf(right->x - left->x, right->y - left->y);
     float center_x = (left->x + right->x) / 2, center_y = (left->y + right->y) / 2;

@@ -40,7 +40,7 @@ int frsdk_find_eyes(const uint8_t *pixels, uint32_t width, uint32_t height, cons
     face_box box = { face->pos.x - face->width / 2, face->pos.y - face_height / 2, face->width, face_height };
     estimate_eyes(&box, &eyes->first, &eyes->second);
     float radius = (eyes->second.x - eyes->first.x) / 3;
-    if (!find_eye(&image, &eyes->first, radius) || !find_eye(&image, &eyes->second, radius))
+    if (!find_eyes(&image, &eyes->first, &eyes->second))
         return 0;
     double skin, first, second;
     deviation(&image, eyes->first.x - radius, eyes->first.y - radius, eyes->second.x + radius, eyes->second.y + radius, &skin);

@@ -1,6 +1,6 @@
 /* Face finding and matching on 8-bit grey images, shared by the native engine stand-ins:
  * - a face is the block that stands out from the image's border;
- * - its eyes sit at fixed proportions of it until find_eye moves each to the dark spot near it;
+ * - its eyes sit at fixed proportions of it until find_eyes moves each to the dark spot near it;
  * - a template is a small grey crop laid out on the eyes, zero mean and unit length, and two
  *   templates score their correlation, 0 to 1. */
 #include <math.h>
@@ -69,7 +69,7 @@ void estimate_eyes(const face_box *face, point *left, point *right)
 
 /* Moves the eye to the middle of the pixels darker than halfway between the darkest one and the
  * mean of the square around it; fails when nothing there is clearly darker. */
-int find_eye(const grey_image *image, point *eye, float radius)
+static int find_eye(const grey_image *image, point *eye, float radius)
 {
     int darkest = 255, count = 0;
     double sum = 0, x_sum = 0, y_sum = 0;
@@ -96,6 +96,13 @@ int find_eye(const grey_image *image, point *eye, float radius)
     }
     *eye = (point){ x_sum / count + 0.5f, y_sum / count + 0.5f };
     return 1;
+}
+
+/* Moves both eyes, each within a third of their distance; fails when either has no dark spot. */
+int find_eyes(const grey_image *image, point *left, point *right)
+{
+    float radius = hypotf(right->x - left->x, right->y - left->y) / 3;
+    return find_eye(image, left, radius) && find_eye(image, right, radius);
 }
 
 /* The standard deviation of the pixels in the rectangle, and their mean. */

@@ -12,7 +12,7 @@ typedef struct { float left, top, width, height; } face_box;
 int grey_pixel(const grey_image *image, float x, float y);
 int find_face(const grey_image *image, face_box *face);
 void estimate_eyes(const face_box *face, point *left, point *right);
-int find_eye(const grey_image *image, point *eye, float radius);
+int find_eyes(const grey_image *image, point *left, point *right);
 double deviation(const grey_image *image, float left, float top, float right, float bottom, double *mean);
 int eye_crop(const grey_image *image, point left, point right, float *cells);
 float correlate(const float *first, const float *second);
