@@ -155,11 +155,10 @@ namespace FaceRecognition.Tests
                 var face = _server.Search(service => service.GetFaces(request.Uid, ALL_METADATA, 0, 10, null, null)).Faces[1];
                 var category = Guid.NewGuid();
                 _server.Search(service => service.SetMetadata(face.Uid, new Category { Uid = category }));
-                var inCategories = new FaceFilterOptions { Filters = new FaceFilter[] { new FromCategories() } };
-                var categorized = Assert.Single(_server.Search(service => service.GetFaces(request.Uid, ALL_METADATA, 0, 10, null, inCategories)).Faces);
+                var categorized = Assert.Single(FacesInCategories(request.Uid, 1));
                 Assert.Equal(category, categorized.Metadata.OfType<Category>().Single().Uid);
                 _server.Search(service => service.RemoveMetadata(face.Uid, category));
-                Assert.Empty(_server.Search(service => service.GetFaces(request.Uid, ALL_METADATA, 0, 10, null, inCategories)).Faces);
+                Assert.Empty(FacesInCategories(request.Uid, 0));
 
                 _server.Search(service => service.Delete(new[] { request.Uid }));
                 Assert.DoesNotContain(_server.Search(service => service.GetRequests(0, 100, null, null)).Requests, r => r.Uid == request.Uid);
@@ -168,6 +167,22 @@ namespace FaceRecognition.Tests
             {
                 _server.Call(service => service.Stop());
             }
+        }
+
+        /// <summary>
+        /// SetMetadata and RemoveMetadata queue the protocol's update without waiting for it, so the
+        /// category filter is read until it gives the expected count.
+        /// </summary>
+        private Face[] FacesInCategories(Guid requestId, int count)
+        {
+            var inCategories = new FaceFilterOptions { Filters = new FaceFilter[] { new FromCategories() } };
+            var faces = _server.Search(service => service.GetFaces(requestId, ALL_METADATA, 0, 10, null, inCategories)).Faces;
+            for (var i = 0; i < 50 && faces.Length != count; i++)
+            {
+                Thread.Sleep(200);
+                faces = _server.Search(service => service.GetFaces(requestId, ALL_METADATA, 0, 10, null, inCategories)).Faces;
+            }
+            return faces;
         }
 
         [Fact]
