@@ -97,7 +97,8 @@ namespace FaceRecognition.Tests
 
         /// <summary>
         /// Runs the call on one kept channel, as the server proxy does: a new one replaces it only
-        /// when it faults, or while the host is still opening its endpoint.
+        /// when it faults, or while the host is still opening its endpoint (the server logs
+        /// "WCF host started" before it opens).
         /// </summary>
         public T Call<T>(Func<IRecognitionService, T> call, int attempt = 0)
         {
@@ -105,9 +106,10 @@ namespace FaceRecognition.Tests
             {
                 return keepingAmbientTransaction(() => call(channel()));
             }
-            catch (EndpointNotFoundException) when (attempt < 50)
+            // Mono's net.tcp channel refuses with a SocketException of its own.
+            catch (Exception e) when ((e is EndpointNotFoundException || e is System.Net.Sockets.SocketException) && attempt < 50)
             {
-                ((ICommunicationObject)_channel).Abort();
+                (_channel as ICommunicationObject)?.Abort();
                 _channel = null;
                 Thread.Sleep(200);
                 return Call(call, attempt + 1);
