@@ -62,15 +62,23 @@ namespace FaceRecognition.Tests
             return request;
         }
 
-        private RequestStatus Completed(Guid requestId)
+        /// <summary>
+        /// Reads a value every 200 ms, for up to 10 s, until it is done.
+        /// </summary>
+        internal static T ReadUntil<T>(Func<T> read, Func<T, bool> done)
         {
-            var status = _server.Search(service => service.GetStatus(requestId));
-            for (var i = 0; i < 50 && status.State != RequestState.Completed; i++)
+            var value = read();
+            for (var i = 0; i < 50 && !done(value); i++)
             {
                 Thread.Sleep(200);
-                status = _server.Search(service => service.GetStatus(requestId));
+                value = read();
             }
-            return status;
+            return value;
+        }
+
+        private RequestStatus Completed(Guid requestId)
+        {
+            return ReadUntil(() => _server.Search(service => service.GetStatus(requestId)), status => status.State == RequestState.Completed);
         }
 
         [Fact]
@@ -176,13 +184,7 @@ namespace FaceRecognition.Tests
         private Face[] FacesInCategories(Guid requestId, int count)
         {
             var inCategories = new FaceFilterOptions { Filters = new FaceFilter[] { new FromCategories() } };
-            var faces = _server.Search(service => service.GetFaces(requestId, ALL_METADATA, 0, 10, null, inCategories)).Faces;
-            for (var i = 0; i < 50 && faces.Length != count; i++)
-            {
-                Thread.Sleep(200);
-                faces = _server.Search(service => service.GetFaces(requestId, ALL_METADATA, 0, 10, null, inCategories)).Faces;
-            }
-            return faces;
+            return ReadUntil(() => _server.Search(service => service.GetFaces(requestId, ALL_METADATA, 0, 10, null, inCategories)).Faces, faces => faces.Length == count);
         }
 
         [Fact]

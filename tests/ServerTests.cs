@@ -216,12 +216,7 @@ namespace FaceRecognition.Tests
 
                 var protocols = EFRecognitionFactory.CreateProtocols(setting.ServerSettings.Id, null);
                 var byFace = new Criteria { Filters = new FilterCriterion[] { new IdCriterion { Ids = new[] { face } } }, PageInfo = new PageInfo { Index = 0, Size = 10 } };
-                var matches = protocols.GetSimilarityResult(byFace);
-                for (var i = 0; i < 50 && matches.TotalCount < 2; i++)
-                {
-                    System.Threading.Thread.Sleep(200);
-                    matches = protocols.GetSimilarityResult(byFace);
-                }
+                var matches = ReadUntil(() => protocols.GetSimilarityResult(byFace), result => result.TotalCount >= 2);
                 Assert.Equal(persons.OrderBy(p => p), matches.Items.Select(m => m.Protocol.Id).OrderBy(p => p));
                 Assert.All(matches.Items, m => Assert.InRange(m.Similarity, 0.5, 0.95));
                 Assert.Contains(matches.Items, m => m.Protocol.Details.OfType<PersonDetails>().Single().Surname == "Petrov");
