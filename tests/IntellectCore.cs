@@ -35,6 +35,16 @@ namespace FaceRecognition.Tests
             return process;
         }
 
+        /// <summary>
+        /// Ends the mono program that a test's xvfb-run runs, with the program's children; xvfb-run
+        /// then exits and stops its own X server.
+        /// </summary>
+        public static void EndUnderXvfb(Process wrapper)
+        {
+            Process.Start("bash", $"-c \"kill $(pgrep -P {wrapper.Id} -x mono) $(pgrep -P $(pgrep -P {wrapper.Id} -x mono))\"").WaitForExit();
+            wrapper.WaitForExit(10000);
+        }
+
         private static readonly System.Collections.Concurrent.ConcurrentDictionary<Process, StringBuilder> Outputs = new System.Collections.Concurrent.ConcurrentDictionary<Process, StringBuilder>();
 
         public static string Output(Process process)

@@ -25,11 +25,6 @@ namespace FaceRecognition.Tests
             return StringEncoder.EncodeBase64(serializer.XML);
         }
 
-        private static void Kill(string program)
-        {
-            Process.Start("pkill", "-f " + program).WaitForExit();
-        }
-
         [Fact]
         public void HostMessagesBecomeServerCalls()
         {
@@ -75,8 +70,7 @@ namespace FaceRecognition.Tests
             }
             finally
             {
-                Kill("FaceRecognitionProxy.exe");
-                Kill("WCFRecognitionServer.exe");
+                IntellectCore.EndUnderXvfb(proxy);
                 core.Kill();
             }
         }

@@ -119,17 +119,21 @@ namespace FaceRecognition.Tests
                 Completed(first.Uid);
                 Completed(second.Uid);
 
-                var page = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 1, 2, new FaceSortOptions { Criteria = FaceSortCriteria.Similarity, FaceOrder = SortOrder.Ascending }, null));
-                Assert.Equal(3, page.TotalFilteredFaceCount);
+                // The emulator's similarities may tie, so the paging is checked on the protocols' distinct times.
                 var all = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, new FaceSortOptions { Criteria = FaceSortCriteria.Similarity, FaceOrder = SortOrder.Ascending }, null));
-                Assert.Equal(all.Faces[2].Uid, Assert.Single(page.Faces).Uid);
-                var byTime = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, new FaceSortOptions { Criteria = FaceSortCriteria.Time, FaceOrder = SortOrder.Descending }, null));
+                var similarities = all.Faces.Select(f => f.Metadata.OfType<Similarity>().Single().Value).ToList();
+                Assert.Equal(similarities.OrderBy(s => s), similarities);
+                var byTimeOrder = new FaceSortOptions { Criteria = FaceSortCriteria.Time, FaceOrder = SortOrder.Descending };
+                var byTime = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, byTimeOrder, null));
                 var times = byTime.Faces.Select(f => f.Metadata.OfType<Drarerex.FaceService.Contract.FaceMetadata.Protocol>().Single().Time).ToList();
                 Assert.Equal(times.OrderByDescending(t => t), times);
+                var page = _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 1, 2, byTimeOrder, null));
+                Assert.Equal(3, page.TotalFilteredFaceCount);
+                Assert.Equal(byTime.Faces[2].Uid, Assert.Single(page.Faces).Uid);
 
-                var lowest = all.Faces[0].Metadata.OfType<Similarity>().Single().Value;
-                var range = new FaceFilterOptions { Filters = new FaceFilter[] { new SimilarityRange { Min = lowest + 0.0001 } } };
-                Assert.Equal(all.Faces.Skip(1).Select(f => f.Uid).OrderBy(u => u), _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, null, range)).Faces.Select(f => f.Uid).OrderBy(u => u));
+                var range = new FaceFilterOptions { Filters = new FaceFilter[] { new SimilarityRange { Min = similarities[0] + 0.0001 } } };
+                Assert.Equal(all.Faces.Where((f, i) => similarities[i] > similarities[0]).Select(f => f.Uid).OrderBy(u => u),
+                             _server.Search(service => service.GetFaces(first.Uid, ALL_METADATA, 0, 10, null, range)).Faces.Select(f => f.Uid).OrderBy(u => u));
 
                 var byAuthor = _server.Search(service => service.GetRequests(0, 2, new RequestSortOptions { Criteria = RequestSortCriteria.Author, Order = SortOrder.Ascending },
                     new RequestFilterOptions { Filters = new RequestFilter[] { new PeriodRequestFilter { From = DateTime.UtcNow.AddMinutes(-5), To = DateTime.UtcNow.AddMinutes(5) } } }));

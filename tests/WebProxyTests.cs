@@ -43,7 +43,7 @@ namespace FaceRecognition.Tests
             }
             finally
             {
-                Process.Start("pkill", "-f FaceRecognitionWebProxy.exe").WaitForExit();
+                IntellectCore.EndUnderXvfb(proxy);
                 core.Kill();
                 site.Kill();
             }
