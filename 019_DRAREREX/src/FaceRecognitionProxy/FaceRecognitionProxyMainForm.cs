@@ -159,10 +159,11 @@ namespace FaceRecognitionProxy {
                                          .Where(faceCapture => faceCapture.ParentCam.Id == cam.Id)
                                          .ToList();
 
-                // Channels are removed on the service before they are dropped from the local map.
-                // The camera itself stays in the camera cache.
+                // Channels are removed on the service before they are dropped from the local map,
+                // and the camera leaves the camera cache, so no later capture attaches to it.
                 list.ForEach(faceCapture => client.RemoveFaceChannel(faceCapture.Id));
                 list.ForEach(faceCapture => _faceCaptures.Remove(faceCapture.Id));
+                _cams.Remove(cam.Id);
             }
         }
 

@@ -56,7 +56,9 @@ namespace FaceRecognitionProxy {
                 } catch {
                     //No need handle situation if process was killed
                 }
-                // The reference is cleared even if Kill threw, so a later Stop does nothing.
+                // The process is released and the reference cleared even if Kill threw, so a later
+                // Stop does nothing.
+                _process.Dispose();
                 _process = null;
             }
         }

@@ -73,7 +73,10 @@ namespace Recognition.UI
         private void btnSetupServer_Click(object sender, System.EventArgs e)
         {
             // The dialog writes into this same ServerSettings object, and only when OK is pressed.
-            new SetupServerForm(_settings.ServerSettings).ShowDialog(this);
+            using (var form = new SetupServerForm(_settings.ServerSettings))
+            {
+                form.ShowDialog(this);
+            }
         }
     }
 }

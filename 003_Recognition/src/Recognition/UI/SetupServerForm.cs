@@ -47,6 +47,11 @@ namespace Recognition.UI
 
             try
             {
+                // The database settings are shown first, so a plug-in failure below can't leave
+                // the control defaults for OK to store.
+                dbSettingsControl1.DaysToKeep = Settings.ProtocolsDaysToKeep;
+                dbSettingsControl1.CleanTime = (DateTime.UtcNow.Date + Settings.DBCleanTime).ToLocalTime();
+
                 string pluginPath = Path.Combine(
                     IntellectSetting.Get().ModulesPath,
                     "FaceRecognition",
@@ -82,8 +87,6 @@ namespace Recognition.UI
                     }
                 }
 
-                dbSettingsControl1.DaysToKeep = Settings.ProtocolsDaysToKeep;
-                dbSettingsControl1.CleanTime = (DateTime.UtcNow.Date + Settings.DBCleanTime).ToLocalTime();
             }
             catch (Exception exc)
             {

@@ -83,7 +83,7 @@ namespace Recognition.Modules
 				{
 					FaceCaptureBaseObject detector = new FaceCaptureBaseObject
 					{
-						Id = MsgHelper.GetGuid (msg, ID_MSG_PARAM),
+						Id = MsgHelper.GetGuid (msg, paramName (ID_MSG_PARAM, i)),
 						ObjectId = msg.GetParam (paramName (OBJECT_ID_MSG_PARAM, i)),
 						ObjectName = msg.GetParam (paramName (OBJECT_NAME_MSG_PARAM, i))
 					};

@@ -51,7 +51,17 @@ namespace FaceRecognitionProxy.Client
                                                           Id = server.Name
                                                          }
                                               ).ToArray();
-   c.Apply(SERVICE_KEY, configuration);
+   // The channel is closed after the push, or aborted when the push fails.
+   try
+   {
+    c.Apply(SERVICE_KEY, configuration);
+    c.Close();
+   }
+   catch
+   {
+    c.Abort();
+    throw;
+   }
    Trace.TraceInformation("Setup apply ok via endpoint :{0} !", endPointName);
   }
 

@@ -35,8 +35,8 @@ namespace DranetecLicenseUtil.Config
         }
 
         /// <summary>
-        /// Returns true only when all three files exist and the steps ran without throwing; a
-        /// missing file and an exception both give false.
+        /// Returns true only when all three files exist, liccopy exits with 0 and the steps ran
+        /// without throwing; a missing file, a failed liccopy and an exception all give false.
         /// </summary>
         public bool Correct()
         {
@@ -47,7 +47,7 @@ namespace DranetecLicenseUtil.Config
                     // Bare file names are passed, so they resolve through the working directory
                     // set to the Bin folder; e.g. "-f Dranetec5.cfg -l Dranetec5License.cfg".
                     string arguments = String.Format(LICENSE_COMMAND_FORMAT, configFile, licenseFile);
-                    Process proc = new Process() { 
+                    using (Process proc = new Process() { 
                         StartInfo = new System.Diagnostics.ProcessStartInfo(licCopyUtil, arguments)
                             {
                                 WorkingDirectory = binFolder,
@@ -55,17 +55,20 @@ namespace DranetecLicenseUtil.Config
                                 WindowStyle = ProcessWindowStyle.Hidden,
                                 CreateNoWindow = true
                             }                           
-                    };
-                    // Hidden, with no shell and no window, so the tool cannot block on a console
-                    // or UI of its own.
-                    proc.Start();
-                    // The placeholder must be replaced only after liccopy has finished writing the
-                    // config, otherwise the two writers would clash.
-                    proc.WaitForExit();
-                    // The exit code is not checked, so a liccopy failure is still reported as
-                    // success.
-                    FileProcessor.Replace(configFileWithPath, ENGINE_FOLDER_PATTERN, engineFolder);
-                    return true;
+                    })
+                    {
+                        // Hidden, with no shell and no window, so the tool cannot block on a console
+                        // or UI of its own.
+                        proc.Start();
+                        // The placeholder must be replaced only after liccopy has finished writing the
+                        // config, otherwise the two writers would clash.
+                        proc.WaitForExit();
+                        // A liccopy failure leaves the config as it is and is reported as a failure.
+                        if (proc.ExitCode != 0)
+                            return false;
+                        FileProcessor.Replace(configFileWithPath, ENGINE_FOLDER_PATTERN, engineFolder);
+                        return true;
+                    }
                 }
             }
             catch (Exception e)

@@ -74,11 +74,12 @@ namespace Drarerex.Localization.LocalizedPropertyGrid
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destType)
         {
             object result = value;
-            if (context == null || context.PropertyDescriptor.PropertyType == value.GetType())
+            if (value != null && (context == null || context.PropertyDescriptor.PropertyType == value.GetType()))
             {
                 // For a value of the property's own type, its ToString text is looked up among the
                 // keys; for example, enum value Type1 displays as "Тип 1". When nothing matches,
-                // FirstOrDefault gives a default pair and the result is null.
+                // FirstOrDefault gives a default pair and the result is null. A null value stays
+                // null.
                 result = _params.Where(w => w.Key.Equals(value.ToString())).FirstOrDefault().Value;
             }
 
@@ -94,8 +95,9 @@ namespace Drarerex.Localization.LocalizedPropertyGrid
         /// <returns>Преобразованное значение.</returns>
         public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
         {
-            // A value already of the property type needs no conversion and is returned as is.
-            if (context.PropertyDescriptor.PropertyType == value.GetType())
+            // A value already of the property type needs no conversion and is returned as is,
+            // unless it is one of the descriptions, as the picked value of a string property is.
+            if (context.PropertyDescriptor.PropertyType == value.GetType() && !_params.Any(w => w.Value == value.ToString()))
             {
                 return value;
             }

@@ -120,20 +120,24 @@ namespace DRAREREX.Framework.Utility.Logging
                     onLine += "=";
                     lastCount = count;
                 }
-                // On a line break the counter restarts; the length check keeps IndexOf inside the
-                // string at the end.
-                if (data.Length > i + Environment.NewLine.Length && data.IndexOf(Environment.NewLine, i, Environment.NewLine.Length) == i)
+                // Before a line break the counter is set back by the break's length, so the break is
+                // not counted and the next line starts again at one; the length check keeps IndexOf
+                // inside the string at the end.
+                if (data.Length > i + Environment.NewLine.Length && data.IndexOf(Environment.NewLine, i + 1, Environment.NewLine.Length) == i + 1)
                 {
-                    count = 0;
+                    count = -Environment.NewLine.Length;
                 }
             }
 
-            // The Info pattern is switched to the bare message for the banner and then restored;
-            // since the layout is set per call, this holds only inside this call.
-            string conversion2 = conversion.Info;
-            conversion.Info = "%m";
-            Info(String.Format("{0}{1}{2}{1}{0}", onLine, Environment.NewLine, data));
-            conversion.Info = conversion2;
+            // The Info pattern is switched to the bare message for the banner and then restored,
+            // under the logging lock, so no other thread's Info call meets the bare pattern.
+            lock (lockLogging)
+            {
+                string conversion2 = conversion.Info;
+                conversion.Info = "%m";
+                Info(String.Format("{0}{1}{2}{1}{0}", onLine, Environment.NewLine, data));
+                conversion.Info = conversion2;
+            }
         }
 
         void CreateLogging()
@@ -193,7 +197,7 @@ namespace DRAREREX.Framework.Utility.Logging
             if (!String.IsNullOrEmpty(m_ConfigFile)
                 && File.Exists(m_ConfigFile))
             {
-                log4net.Config.XmlConfigurator.ConfigureAndWatch(new FileInfo(m_ConfigFile));
+                log4net.Config.XmlConfigurator.ConfigureAndWatch(_logger.Logger.Repository, new FileInfo(m_ConfigFile));
             }
         }
 
@@ -209,7 +213,7 @@ namespace DRAREREX.Framework.Utility.Logging
                 // layout.
                 ConversionPattern = conversion.Debug;
                 ReConfigure();
-                _logger.Debug(logEntry);
+                _logger.Debug(logEntry + Environment.NewLine);
             }
         }
 

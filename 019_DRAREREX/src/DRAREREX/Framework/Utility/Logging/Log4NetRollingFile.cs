@@ -113,8 +113,8 @@ namespace DRAREREX.Framework.Utility.Logging
             string info = String.Format("Platform: [ {1} ({2}) ] Process Count: {3} WorkingSet: {4}{0}Computer: {5} User: {6}{0}Module: {7}{0}Info: {8}", loggerInfo);
 
             string Divide = "";
-            // Builds a rule of '=' at least as wide as the longest banner line: lines of 40 and 55
-            // characters give a rule of at least 55.
+            // Builds a rule of '=' as wide as the longest banner line: lines of 40 and 55 characters
+            // give a rule of 55.
             int lineWidth = 0;
             int curWidth = 0;
             for (int i = 0; i < info.Length; i++)
@@ -125,19 +125,23 @@ namespace DRAREREX.Framework.Utility.Logging
                     Divide += "=";
                     lineWidth = curWidth;
                 }
-                // The count restarts at each line break; a break at the very end of the text is
-                // not checked.
-                if (info.Length > i + System.Environment.NewLine.Length && info.IndexOf(System.Environment.NewLine, i, System.Environment.NewLine.Length) == i)
+                // Before each line break the count is set back by the break's length, so the break is
+                // not counted; a break at the very end of the text is not checked.
+                if (info.Length > i + System.Environment.NewLine.Length && info.IndexOf(System.Environment.NewLine, i + 1, System.Environment.NewLine.Length) == i + 1)
                 {
-                    curWidth = 0;
+                    curWidth = -System.Environment.NewLine.Length;
                 }
             }
             // The Info pattern is briefly set to "%m" so that the banner and its rules print
-            // without a thread and time prefix, then it is restored.
-            string tmpLayoutPattern = this.conversion.Info;
-            this.conversion.Info = "%m";
-            this.Info(String.Format("{0}{1}{2}{1}{0}", Divide, System.Environment.NewLine, info));
-            this.conversion.Info = tmpLayoutPattern;
+            // without a thread and time prefix, then it is restored; the lock keeps other threads'
+            // Info calls from meeting the bare pattern.
+            lock (this.lockLogging)
+            {
+                string tmpLayoutPattern = this.conversion.Info;
+                this.conversion.Info = "%m";
+                this.Info(String.Format("{0}{1}{2}{1}{0}", Divide, System.Environment.NewLine, info));
+                this.conversion.Info = tmpLayoutPattern;
+            }
         }
 
         private void CreateLogging()
@@ -205,7 +209,7 @@ namespace DRAREREX.Framework.Utility.Logging
             {
                 if (File.Exists(this.m_ConfigFile))
                 {
-                    XmlConfigurator.ConfigureAndWatch(new FileInfo(this.m_ConfigFile));
+                    XmlConfigurator.ConfigureAndWatch(this._logger.Logger.Repository, new FileInfo(this.m_ConfigFile));
                 }
             }
         }
@@ -218,7 +222,7 @@ namespace DRAREREX.Framework.Utility.Logging
                 // happen under one lock, or another thread's level format could be applied.
                 this.ConversionPattern = this.conversion.Debug;
                 this.ReConfigure();
-                this._logger.Debug(logEntry);
+                this._logger.Debug(logEntry + System.Environment.NewLine);
             }
         }
 
@@ -238,8 +242,7 @@ namespace DRAREREX.Framework.Utility.Logging
             {
                 this.ConversionPattern = this.conversion.Info;
                 this.ReConfigure();
-                // A line break is appended here and in the other levels, but not in the plain
-                // Debug overload.
+                // A line break is appended here and in the other levels.
                 this._logger.Info(logEntry + System.Environment.NewLine);
             }
         }
