@@ -122,6 +122,25 @@ namespace FaceRecognition.Tests
         }
 
         [Fact]
+        public void PagesWithoutADateSortAreRead()
+        {
+            var unsorted = new Criteria { PageInfo = new PageInfo { Index = 1, Size = 2 }, Sorts = new SortCriterion[0] };
+            var protocols = EFRecognitionFactory.CreateProtocols(_serverId, null);
+            foreach (var store in new[] { protocols, EFRecognitionFactory.CreateUsers(_serverId, null), EFRecognitionFactory.CreateRequests(_serverId, protocols) })
+            {
+                for (byte i = 0; i < 3; i++)
+                {
+                    store.Update(Protocol(new DateTime(2020, 3, 1).AddMinutes(i), _detectorId, i));
+                }
+                var page = store.GetItemsCompare(unsorted);
+                Assert.Equal(3, page.TotalCount);
+                Assert.Single(page.Items);
+            }
+            var servers = EFRecognitionFactory.CreateDataBaseSetup().Servers.Get(new Criteria { PageInfo = new PageInfo { Index = 0, Size = 1000 }, Sorts = new SortCriterion[0] });
+            Assert.Contains(servers.Items, s => s.Id == _serverId);
+        }
+
+        [Fact]
         public void ServersCamerasAndDetectorsAreWrittenAndRead()
         {
             var setup = EFRecognitionFactory.CreateDataBaseSetup();
@@ -140,8 +159,11 @@ namespace FaceRecognition.Tests
         public void CleanRemovesByDaysAndByCount()
         {
             var protocols = EFRecognitionFactory.CreateProtocols(_serverId, null);
-            // Later than any other test's protocols: cleaning by days counts back from the newest.
+            // Cleaning by days counts back from this server's newest protocol, whatever other
+            // servers hold.
             var newest = new DateTime(2100, 1, 10);
+            var other = new DataBaseTests();
+            EFRecognitionFactory.CreateProtocols(other._serverId, null).Update(Protocol(newest.AddDays(30), other._detectorId, 9));
             var stored = Enumerable.Range(0, 5).Select(i => Protocol(newest.AddDays(-2 * i), _detectorId, (byte)i)).ToArray();
             foreach (var protocol in stored)
             {

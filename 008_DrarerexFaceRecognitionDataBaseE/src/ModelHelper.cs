@@ -129,11 +129,11 @@ namespace Drarerex.FaceRecognition.DataBase.EF {
         }
 
         /// <summary>
-        /// With no criteria, rows come back in descending id order. An empty array leaves the query
-        /// unsorted.
+        /// With no date or similarity criterion, rows come back in descending id order, since paging
+        /// needs sorted input.
         /// </summary>
         public static IQueryable<TQuery> AddSort<TQuery>(IQueryable<TQuery> query, SortCriterion[] sorts) {
-            if (sorts == null) {
+            if (sorts == null || !sorts.Any(s => s is DateTimeSort || s is SimilaritySort)) {
                 query = query.OrderBy("id", false);
             } else {
                 // Each criterion is applied with OrderBy, so a later criterion replaces an earlier
@@ -228,14 +228,15 @@ namespace Drarerex.FaceRecognition.DataBase.EF {
             var items = new List<TOutput>();
             // Read whole before the converters lazy-load: a connection has one open reader.
             foreach(var o in collection.ToList()){
-                // An empty page leaves TotalCount at its default, even when the query has rows on
-                // earlier pages.
                 result.TotalCount = o.totalCount;
                 if (o.item != null)
                 {
                     items.Add(converter(o.item));
                 }
             }
+            // An empty page brings no row, so the total is counted on its own.
+            if (items.Count == 0)
+                result.TotalCount = queryable.Count();
             result.Items = items.ToArray();
 
             return result;

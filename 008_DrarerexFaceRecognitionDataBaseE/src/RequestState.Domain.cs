@@ -21,9 +21,8 @@ namespace Drarerex.FaceRecognition.DataBase.EF
             entity.Criteria = tag;
             entity.TotalProtocolsRemoved = total_faces_removed;
             // FoundItems is not stored on this row. It is counted from the link rows on every
-            // call, so each call runs a database query. Requests must be reachable for this to
-            // work.
-            entity.Status = new SearchState { CheckedItems = checked_faces, FoundItems = model.RequestsProtocolsLink.Where(link => link.submitted_id == Requests.id).Count(),
+            // call, so each call runs a database query. The row shares its id with its request.
+            entity.Status = new SearchState { CheckedItems = checked_faces, FoundItems = model.RequestsProtocolsLink.Where(link => link.submitted_id == id).Count(),
                 TotalItems = total_faces, LastCheckedItemTime = last_checked_protocol_time ?? default(DateTime), Duration = duration };
 
             return entity;

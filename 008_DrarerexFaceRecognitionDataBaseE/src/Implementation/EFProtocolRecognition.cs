@@ -79,8 +79,8 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
                     }
                     if (filter.GetType() == typeof(CategoryCriterion))
                     {
-                        // Only protocols that have at least one category are kept. The categories
-                        // named in the criterion are not compared.
+                        // Only protocols that have at least one category are kept; the criterion
+                        // names no categories.
                         masterQuery = masterQuery.Where(o => o.Categories.Any());
                     }
                     if (filter.GetType() == typeof(NotIdCriterion)) // выоделяем единицы которые отсутствуют в критерии
@@ -101,19 +101,23 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
                 (f, p) => f);
 
             // Only a date-time sort is honoured here; any other sort kind is ignored. Without one,
-            // the page order is left to the database.
+            // the records are paged in id order, since paging needs sorted input.
             var sortCriterion = criteria.Sorts.Where(w => w is DateTimeSort).Cast<DateTimeSort>().FirstOrDefault();
             if (sortCriterion != null)
             {
                 query = query.OrderByAuto(o => o.Protocols.timestamp, sortCriterion.Ascending);
+            }
+            else
+            {
+                query = query.OrderBy(o => o.id);
             }
 
             // load into memory
             int skip = criteria.PageInfo.Index * criteria.PageInfo.Size;
 
             // Each row carries the full filtered count from a subquery, so one round trip returns
-            // both the page ids and the total. On an empty page no row comes back and the total
-            // stays 0, even when earlier pages exist.
+            // both the page ids and the total. On an empty page no row comes back, so the total is
+            // counted on its own.
             var total =
                 query.
                     Select(item => new { item.id, totalCount = query.Count() }).
@@ -127,6 +131,8 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
                 pks.Add(t.id);
                 cnt = t.totalCount;
             }
+            if (pks.Count == 0)
+                cnt = query.Count();
             var comparisons = new DataResult<FirData>()
             {
                 TotalCount = cnt,

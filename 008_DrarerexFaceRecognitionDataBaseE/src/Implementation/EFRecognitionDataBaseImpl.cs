@@ -92,11 +92,10 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
         {
             try
             {
-                var objectSet = model.CreateObjectSet<TDomainObject>();
-                // The maximum is taken over the whole object set, not only rows of this server,
-                // while the select and delete below filter by server_id.
-                var lastTime = objectSet.Max(o => o.timestamp);
-                // The cutoff counts back from the newest stored timestamp, not from the current
+                // The maximum is taken over this server's rows, as the select and delete below
+                // filter by server_id.
+                var lastTime = getMasterQuery(model).Max(o => o.timestamp);
+                // The cutoff counts back from this server's newest timestamp, not from the current
                 // clock. For example, a newest entry at 10 March 12:00 with deep = 7 gives a
                 // cutoff of 3 March 12:00, and older rows are purged.
                 var cleanTime = lastTime - new TimeSpan(deep, 0, 0, 0);

@@ -113,10 +113,12 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
                 select f;            
 
             // Only the first DateTimeSort is used; any other sort kinds are ignored for templates,
-            // and with none the order is left to ModelHelper.Get.
+            // and with none they are paged in id order, since paging needs sorted input.
             var dt = criteria.Sorts.Where(w => w is DateTimeSort).Cast<DateTimeSort>().FirstOrDefault();
             if (dt != null)
                 query = query.OrderByAuto(o => o.Requests.timestamp, dt.Ascending);
+            else
+                query = query.OrderBy(o => o.id);
             
             //Запрос
             return ModelHelper.Get(query                                   

@@ -272,12 +272,16 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
             // their own.
             queryable = queryable.Where(w => w.Users.server_id == _server_id);
 
-            // Only the first DateTimeSort counts. Without one, no ordering is applied before
-            // paging.
+            // Only the first DateTimeSort counts. Without one, the templates are paged in id
+            // order, since paging needs sorted input.
             var datetimeSort = criteria.Sorts == null ? null : criteria.Sorts.Where(w => w is DateTimeSort).Cast<DateTimeSort>().FirstOrDefault();
             if (datetimeSort != null)
             {
                 queryable = queryable.OrderByAuto(o => o.Users.timestamp, datetimeSort.Ascending);
+            }
+            else
+            {
+                queryable = queryable.OrderBy(o => o.id);
             }
 
             return ModelHelper.Get(queryable, criteria.PageInfo, o => o.GetEntity(model));
