@@ -25,12 +25,14 @@ namespace FaceRecognition.Tests
     {
         private static readonly MetadataTypes[] ALL_METADATA = { MetadataTypes.Similarity, MetadataTypes.Protocol, MetadataTypes.FullImage, MetadataTypes.Category };
 
+        private Recognition.Setting.ModuleSetting _setting;
+
         /// <summary>
         /// Sets up an emulator module and stores three protocols with emulator templates for it.
         /// </summary>
         private Guid[] StoredProtocols()
         {
-            var setting = EmulatorSetting();
+            var setting = _setting = EmulatorSetting();
             _server.Call(service => service.Setup(setting));
             var protocols = EFRecognitionFactory.CreateProtocols(setting.ServerSettings.Id, null);
             var camera = new Camera { Id = Guid.NewGuid(), Name = "camera", ExtId = "2" };
@@ -141,6 +143,13 @@ namespace FaceRecognition.Tests
                 Assert.Equal(new[] { "alpha", "beta" }, byAuthor.Requests.Select(r => r.Author));
                 Assert.Equal(RequestState.Completed, byAuthor.Requests[0].Status.State);
                 Assert.IsType<PhotoPattern>(byAuthor.Requests[0].Criteria[0]);
+
+                // A stored request without details, whose search isn't running, has no status.
+                var undetailed = DataBaseTests.Protocol(new DateTime(2021, 3, 2), Guid.Empty, 0);
+                undetailed.Details = undetailed.Details.Take(1).ToArray();
+                EFRecognitionFactory.CreateRequests(_setting.ServerSettings.Id, EFRecognitionFactory.CreateProtocols(_setting.ServerSettings.Id, null)).Update(undetailed);
+                var period = new RequestFilterOptions { Filters = new RequestFilter[] { new PeriodRequestFilter { From = new DateTime(2021, 3, 1), To = new DateTime(2021, 3, 3) } } };
+                Assert.Null(Assert.Single(_server.Search(service => service.GetRequests(0, 10, null, period)).Requests).Status);
             }
             finally
             {

@@ -135,6 +135,8 @@ namespace FaceRecognition.Tests
             if (!Server.HasExited)
             {
                 Server.Kill();
+                // Its ports are free only once it has ended.
+                Server.WaitForExit(10000);
             }
         }
     }

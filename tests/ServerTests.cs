@@ -157,6 +157,11 @@ namespace FaceRecognition.Tests
                 var onCompletion = EmulatorSetting();
                 onCompletion.ServerSettings.WriteProtocolsAfterCompletion = true;
                 _server.Call(service => service.Setup(onCompletion));
+                // A plug-in DLL without a video connector leaves its channel unconnected.
+                var unconnected = Channel("2.3");
+                unconnected.Plugin = "log4net.dll";
+                _server.Call(service => service.AddFaceChannel(unconnected));
+                _server.Call(service => service.RemoveFaceChannel(unconnected.Id));
                 var second = Channel("2.2");
                 _server.Call(service => service.AddFaceChannel(second));
                 IntellectCore.WaitForLine(host, "CAM_FACECAPTURE:2.2: HELLO");
@@ -262,6 +267,30 @@ namespace FaceRecognition.Tests
             var second = _server.StartServer();
             Assert.True(second.WaitForExit(10000));
             Assert.False(_server.Server.HasExited);
+        }
+    }
+
+    [Collection("server")]
+    public class ServerStartTests
+    {
+        [Fact]
+        public void TheServerEndsWhenItsPortIsTaken()
+        {
+            var taken = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 8001);
+            // The port may still hold connections of an ended server.
+            taken.Server.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReuseAddress, true);
+            taken.Start();
+            try
+            {
+                using (var fixture = new ServerFixture())
+                {
+                    Assert.True(fixture.Server.WaitForExit(30000));
+                }
+            }
+            finally
+            {
+                taken.Stop();
+            }
         }
     }
 }

@@ -96,6 +96,9 @@ namespace RecognitionServer.DrarerexClient
             // this search.
             request.AddDetail( StructHelper.NewImageData( image ) );
 
+            // The error handler is attached first, so an error raised during Add or CompleteAdd
+            // reaches OnError.
+            requestSearch.OnError += onError;
             requestSearch.Add( request );
 
             ProtocolData request2 = new ProtocolData();
@@ -105,9 +108,6 @@ namespace RecognitionServer.DrarerexClient
             request2.Details = new Details[] { new RequestDetails { Criteria = string.Empty } };
             
 			requestSearch.CompleteAdd( request2 );
-            // The error handler is attached only after CompleteAdd returns, so an error raised
-            // during Add or CompleteAdd does not reach OnError.
-            requestSearch.OnError += onError;
         }
 
 		public void GetRequests( string clientId, DataRequest dataRequest )
@@ -186,8 +186,11 @@ namespace RecognitionServer.DrarerexClient
 
 		public override void Dispose()
 		{
-            // Disposing the client switches the whole module off, not just this adapter.
+            // Disposing the client switches the whole module off, not just this adapter, and
+            // leaves the module's events.
             _module.Activated = false;
+            _module.OnModuleStarted -= onServerStarted;
+            _module.OnModuleStopped -= onServerStopped;
             base.Dispose();
 		}
 
@@ -259,12 +262,15 @@ namespace RecognitionServer.DrarerexClient
 
 		/// <summary>
 		/// One info object is reused for all clients and only ClientId is rewritten before each
-		/// call, so a handler must not keep the object for later. The loop reads _clients without
-		/// taking its lock.
+		/// call, so a handler must not keep the object for later. The loop walks a copy of _clients
+		/// taken under its lock.
 		/// </summary>
 		private void sendAll<T>( T info, ContainingEventHandler<T> handler ) where T : ClientInfo
 		{
-			foreach( string client in _clients )
+			string[] clients;
+			lock( _clients )
+				clients = new List<string>( _clients ).ToArray();
+			foreach( string client in clients )
 			{
 				info.ClientId = client;
 				CSU.Call( this, handler, info );

@@ -23,10 +23,9 @@ namespace RecognitionServer.Implementation
     public class RecognitionModule : IRecognitionModule
     {
         /// <summary>
-        /// One static instance, so every module in the process shares the same Face and its server
-        /// events.
+        /// One instance per module, so each module hears only its own server's events.
         /// </summary>
-        private static readonly IFace _face = new Face();
+        private readonly IFace _face = new Face();
         private IRecognitionServer _server;
         private IProtocolManager _protocolManager;
         /// <summary>
@@ -144,9 +143,8 @@ namespace RecognitionServer.Implementation
 
         private void stop()
         {
-            // This also forgets every channel, so a stop followed by a start finds none left to
-            // restore.
-            RemoveAllFaceChannels();
+            // Disconnects every channel but remembers them, so a later start restores them.
+            _faceChannels.Keys.ToList().ForEach(removeChannel);
             if (_server != null) {
                 _face.StopServer(_server);
                 _log.TraceInfo("Recognition server stopped");
@@ -177,8 +175,11 @@ namespace RecognitionServer.Implementation
         {
             if (!_videoConnectors.TryGetValue(channel.Id, out IVideoConnector connector)) {
                 connector = createVideoConnector(channel.Plugin, channel.Id, channel.PluginSettigns);
-                _videoConnectors[channel.Id] = connector;
-                connector.Connect();
+                // A DLL without a video connector gives none, and the channel stays unconnected.
+                if (connector != null) {
+                    _videoConnectors[channel.Id] = connector;
+                    connector.Connect();
+                }
             }
         }
 
@@ -200,7 +201,7 @@ namespace RecognitionServer.Implementation
             IVideoConnector connector = null;
             var connectors = libraryLoader.GetPluginInstances<IVideoConnector>(pluginDll);
             // Only the first IVideoConnector found in the DLL is used. When there is none, null is
-            // returned and Connect() in addChannel fails on it.
+            // returned.
             if (connectors.Count > 0) {
                 connector = connectors[0];
                 connector.OnActionCapture += onActionCapture;

@@ -36,8 +36,8 @@ namespace RecognitionServer.Implementation
 
 		void onFirComplete(object sender, ContainingEventArgs<AddProtocolInput> e)
 		{
-			// _job is a single field, so overlapping completions on one manager overwrite it and
-			// onRequestComplete reads whichever job was started last.
+			// _job holds the job started last; onRequestComplete reads the job that completed from
+			// its sender, so overlapping completions on one manager each update their own request.
 			_job = new AddProtocolJob(this);
 			_job.OnJobComplete += onRequestComplete;
 			_job.OnJobComplete += OnJobComplete;
@@ -50,12 +50,13 @@ namespace RecognitionServer.Implementation
 		/// </summary>
 		void onRequestComplete(object sender, JobResultArgs e)
 		{
-			RequestDetails d = _job.Param.Protocol.GetFirstDetail<RequestDetails>();
-			d.Status.Duration = _job.SearchState.Duration;
+			AddProtocolJob job = (AddProtocolJob)sender;
+			RequestDetails d = job.Param.Protocol.GetFirstDetail<RequestDetails>();
+			d.Status.Duration = job.SearchState.Duration;
 
 			if (e.IsError == false)
 			{
-				d.Status.CheckedItems = d.Status.TotalItems = _job.TotalCheckedFirs;
+				d.Status.CheckedItems = d.Status.TotalItems = job.TotalCheckedFirs;
 				d.State = ESearchState.Completed;
 			}
 			else
@@ -65,10 +66,10 @@ namespace RecognitionServer.Implementation
 				d.State = (e.Error.InnerException is CancelledException) ? ESearchState.Canceled : ESearchState.Error;
 			}
 
-			StartAndWait<AddProtocolInput, ProtocolData>(new AddProtocolJob(DbRecognition), _job.Param);
+			StartAndWait<AddProtocolInput, ProtocolData>(new AddProtocolJob(DbRecognition), job.Param);
 
 			if (e.IsError == false)
-				this.Call(CallOnModified, _job.Param.Protocol);
+				this.Call(CallOnModified, job.Param.Protocol);
 		}
 		#endregion
 	}

@@ -199,7 +199,7 @@ namespace RecognitionServer.Implementation
 
 		/// <summary>
 		/// Retries the action up to MAX_CLEAN_TRIES times, freeing records after each out-of-space
-		/// error; if every try fails the error is swallowed and nothing signals it.
+		/// error; the error of the last try is thrown.
 		/// </summary>
 		public void SafeDBOperation(Action action)
 		{
@@ -213,6 +213,8 @@ namespace RecognitionServer.Implementation
 				catch (Drarerex.FaceRecognition.Common.DataBase.AllocateSpaceException e)
 				{
 					e.Trace();
+					if (i == MAX_CLEAN_TRIES - 1)
+						throw;
 					PassProtocol.Clean(RECORDS_TO_DELETE, EDeepFlag.Count);
 				}
 			}

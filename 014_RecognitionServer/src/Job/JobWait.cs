@@ -68,8 +68,9 @@ namespace RecognitionServer.Job
 
 		public void Dispose()
 		{
-			// Disposing blocks until every job has completed.
+			// Disposing blocks until every job has completed, then closes the events.
 			Wait();
+			_waits.Values.ToList().ForEach(w => w.Close());
 		}
 
 		#endregion

@@ -66,6 +66,10 @@ namespace RecognitionServer.Job
 				}
 				nextPage();
 			} while ((_currentPage + 1)*PAGE_SIZE < SearchState.TotalItems);
+			if (_saveError != null) {
+				Fail(_saveError);
+				return;
+			}
 			Complete(Param.Fir.Id);
 		}
 		#region Private members
@@ -80,6 +84,7 @@ namespace RecognitionServer.Job
 		private FirData[] _firs;
 		private DateTime _cancelTime;
 		private List<RecognitionResult> _results = new List<RecognitionResult>(); 
+		private Exception _saveError;
 		private void nextPage()
 		{
 			var criteria = Param.Criteria.GetCriteria();
@@ -152,8 +157,9 @@ namespace RecognitionServer.Job
 				} catch (Exception exception) {
 					exception.Trace();
 					// If saving matches fails, the total is cut to the pages before this one,
-					// which ends the loop.
+					// which ends the loop, and the job fails with the error.
 					SearchState.TotalItems = _currentPage*PAGE_SIZE;
+					_saveError = exception;
 				}
 				// Results are collected and saved per page.
 				_results.Clear();

@@ -123,7 +123,8 @@ namespace WCFRecognitionServer.WCF
 			try
 			{
                 // The extension is added before Open so that Attach logs the start; on failure the
-                // host is aborted and set to null, which makes a later stop a no-op.
+                // host is aborted and set to null, which makes a later stop a no-op, and OnStopped
+                // releases the wait in Program.
                 _host.Extensions.Add(new HostExtension(log));
                 _host.Open();
 			}
@@ -132,6 +133,7 @@ namespace WCFRecognitionServer.WCF
 				ExceptionHelper.Trace(exc);
 				_host.Abort();
 				_host = null;
+				CSU.Call(this, OnStopped);
 			}
 		}
 
@@ -170,8 +172,7 @@ namespace WCFRecognitionServer.WCF
 					_host.Abort();
 				}
 				_host = null;
-				// OnStopped is raised only when a host was open, which releases the wait in
-				// Program.
+				// OnStopped is raised when an open host stops, which releases the wait in Program.
 				CSU.Call(this, OnStopped);
 			}
 		}

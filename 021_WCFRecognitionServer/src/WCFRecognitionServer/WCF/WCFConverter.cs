@@ -190,10 +190,9 @@ namespace WCFRecognitionServer.WCF
                 };
             }
             // A live search state from the manager takes priority. Otherwise the status comes from
-            // the stored details, which then must not be null or ToRequestStatus(details) will
-            // fail.
+            // the stored details; a protocol without them has no status.
             var searchState = requestManager.GetSearchState(data.Id);
-            result.Status = searchState != null ? ToRequestStatus(searchState) : ToRequestStatus(details);
+            result.Status = searchState != null ? ToRequestStatus(searchState) : details != null ? ToRequestStatus(details) : null;
             return result;
         }
 
