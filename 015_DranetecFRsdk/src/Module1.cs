@@ -145,7 +145,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rowPtr@Image@FRsdk@@QAEPAEI@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe byte* ImageRowPtr(FRsdk.Image* p0);
+	internal static extern unsafe byte* ImageRowPtr(FRsdk.Image* p0, uint p1);
 
 	/// <summary>
 	/// Returns a pointer into pixel storage that the native Image owns. The pointer is valid only
@@ -169,7 +169,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?save@Image@FRsdk@@QAEXPAVPropertiesFeedback@ImageIO@2@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ImageSave(FRsdk.ImageIO.PropertiesFeedback* p0);
+	internal static extern unsafe void ImageSave(FRsdk.Image* p0, FRsdk.ImageIO.PropertiesFeedback* p1);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1ShapeImageBody@FRsdk@@QAE@XZ", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -217,13 +217,13 @@ internal partial class Module1
 	internal static extern unsafe FRsdk.Sample* SampleCreate(FRsdk.Sample* p0, FRsdk.Image* p1);
 
 	/// <summary>
-	/// This overload binds a ShapeImage as well. Per the mangled signature, the native function
-	/// also takes a trailing unsigned argument that this declaration does not pass.
+	/// This overload binds a ShapeImage as well, and the trailing unsigned argument of the mangled
+	/// signature.
 	/// </summary>
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0Sample@FRsdk@@QAE@ABVImage@1@ABVShapeImage@1@I@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe FRsdk.Sample* SampleCreate(FRsdk.Sample* p0, FRsdk.Image* p1, FRsdk.ShapeImage* p2);
+	internal static extern unsafe FRsdk.Sample* SampleCreate(FRsdk.Sample* p0, FRsdk.Image* p1, FRsdk.ShapeImage* p2, uint p3);
 
 	/// <summary>
 	/// Builds a Sample from a byte vector, such as serialised sample data, held in p1.
@@ -368,9 +368,8 @@ internal partial class Module1
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setFormat@CaptureDevice@FRsdk@@QAE?AVImage@2@ABUVideoFormat@2@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[return: MarshalAs(UnmanagedType.U1)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe bool CaptureDeviceSetFormat(FRsdk.CaptureDevice* p0, FRsdk.VideoFormat* p1);
+	internal static extern unsafe FRsdk.Image* CaptureDeviceSetFormat(FRsdk.CaptureDevice* p0, FRsdk.Image* p1, FRsdk.VideoFormat* p2);
 
 	/// <summary>
 	/// Copy constructor for a face location, which the eye finder takes as input.
@@ -568,7 +567,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?push_back@?$vector@CV?$allocator@C@std@@@std@@QAEXABC@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void VectorPushBack(std.ar* p0, sbyte* p1, sbyte* p2);
+	internal static extern unsafe void VectorPushBack(std.ar* p0, sbyte* p1);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$allocator@V?$allocator@C@std@@@std@@QAE@ABV?$allocator@DInference capacity was reached (%d bytes of %d bytes of input)", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -596,13 +595,13 @@ internal partial class Module1
 	internal static extern unsafe void VectorTidy(std.av* p0);
 
 	/// <summary>
-	/// Destructor: releases the image body pointed to by p1. The storage at p0 itself stays
+	/// Destructor of the image at p0, which releases its body. The storage at p0 itself stays
 	/// allocated and must be freed separately.
 	/// </summary>
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1Image@FRsdk@@QAE@XZ", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe FRsdk.ah* ImageDestroy(FRsdk.ah* p0, FRsdk.ImageBody* p1);
+	internal static extern unsafe void ImageDestroy(FRsdk.ah* p0);
 
 	/// <summary>
 	/// Default constructor: builds a null Image in the caller storage.
@@ -1031,7 +1030,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?feature@Set@Feature@Portrait@FRsdk@@QBENXZ", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int FeatureSetFeature(FRsdk.Portrait.Feature.Set* p0);
+	internal static extern unsafe double FeatureSetFeature(FRsdk.Portrait.Feature.Set* p0);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0Analyzer@Portrait@FRsdk@@QAE@ABUConfiguration@2@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1847,7 +1846,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?loadWithFlip@@YA?AVImage@FRsdk@@PBD_KPAVPropertiesFeedback@ImageIO@1@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe FRsdk.Image* LoadWithFlip(FRsdk.Image* p0, sbyte* p1, uint p2, FRsdk.ImageIO.PropertiesFeedback* p3);
+	internal static extern unsafe FRsdk.Image* LoadWithFlip(FRsdk.Image* p0, sbyte* p1, ulong p2, FRsdk.ImageIO.PropertiesFeedback* p3);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?loadWithFlip@@YA?AVImage@FRsdk@@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@PAVPropertiesFeedback@ImageIO@1@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1927,7 +1926,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?loadWithUuid@@YA?AVImage@FRsdk@@PBD_KPAVPropertiesFeedback@ImageIO@1@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe FRsdk.Image* LoadWithUuid(FRsdk.Image* p0, sbyte* p1, uint p2, FRsdk.ImageIO.PropertiesFeedback* p3);
+	internal static extern unsafe FRsdk.Image* LoadWithUuid(FRsdk.Image* p0, sbyte* p1, ulong p2, FRsdk.ImageIO.PropertiesFeedback* p3);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?loadWithUuid@@YA?AVImage@FRsdk@@ABV?$vector@CV?$allocator@C@std@@@std@@PAVPropertiesFeedback@ImageIO@1@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -2007,17 +2006,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ExitWithMessage(sbyte* p0);
 
-	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?beginthreadex@@YAPAXPAXIP6AIPAX@Z0IPAJ@Z", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABV01@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* ExceptionCreate(std.exception* p0, std.exception* p1);
 
-	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?wait@_Cnd_internal_imp@details@Concurrency@@QAEXPAPAX@Z", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBD@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* ExceptionCreate(std.exception* p0, sbyte** p1);
 
-	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Cnd_do_broadcast_at_thread_exit@_Cnd_internal_imp@details@Concurrency@@QAEXXZ", SetLastError = true)]
+	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1exception@std@@UAE@XZ", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ExceptionDestroy(std.exception* p0);

@@ -211,7 +211,7 @@ namespace Dranetec.FRsdk
         public bool isColor() { return Module1.ImageRgb(imp) != null; }
         public uint width() { return Module1.ImageColumns(imp); }
         public uint height() { return Module1.ImageRows(imp); }
-        public IntPtr grayScaleRepresentation() { return (IntPtr)Module1.ImageRowPtr(imp); }
+        public IntPtr grayScaleRepresentation() { return (IntPtr)Module1.ImageRowPtr(imp, 0); }
         public IntPtr colorRepresentation() { return (IntPtr)Module1.ImageRgb(imp); }
         public string name() { throw new NotSupportedException(); }
     }
@@ -234,6 +234,6 @@ namespace Dranetec.FRsdk
         public bool configure() { throw new NotSupportedException(); }
         public bool videoFormatDialog() { throw new NotSupportedException(); }
         public VideoFormat getVideoFormat() { throw new NotSupportedException(); }
-        public bool setVideoFormat(VideoFormat v) { return Module1.CaptureDeviceSetFormat(imp, v.imp); }
+        public bool setVideoFormat(VideoFormat v) { return Module1.CaptureDeviceSetFormat(imp, (global::FRsdk.Image*)NativeMethods.New(8u), v.imp) != null; }
     }
 }

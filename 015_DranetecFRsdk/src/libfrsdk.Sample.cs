@@ -31,7 +31,7 @@ unsafe public struct AnnotatedImage {
     // image.
     image = new NetImage((global::FRsdk.Image *) a);
     // The eye location follows 8 bytes later, after the native image handle.
-    FRsdk.Eyes.Location* l = (FRsdk.Eyes.Location *) ((int)a+8);
+    FRsdk.Eyes.Location* l = (FRsdk.Eyes.Location *) ((byte*)a+8);
     // Copied as raw bytes, so the managed and native location layouts must match.
     annotation=*(Dranetec.FRsdk.Eyes.Location*)l;
   }

@@ -8,5 +8,9 @@ namespace FrsPlugin
     public class FrsFir : Fir
     {
         public uint FaceHandle;
+        /// <summary>
+        /// The FRS client that made the face data, which frees it.
+        /// </summary>
+        public int ClientHandle;
     }
 }

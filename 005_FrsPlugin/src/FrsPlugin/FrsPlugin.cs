@@ -95,15 +95,15 @@ namespace FrsPlugin
         }
 
         /// <summary>
-        /// Frees the native face data when the template is disposed, then unhooks the handler so
-        /// the release runs only once per template.
+        /// Frees the native face data through the client that made it when the template is
+        /// disposed, then unhooks the handler so the release runs only once per template.
         /// </summary>
         private void onDisposeFir(object sender, EventArgs args)
         {
             FrsFir fir = sender as FrsFir;
             if (fir != null)
             {
-                FrsApi.frsDataDestoy(_frs.Handle, fir.FaceHandle);
+                FrsApi.frsDataDestoy(fir.ClientHandle, fir.FaceHandle);
                 fir.OnDispose -= onDisposeFir;
             }
         }
@@ -261,6 +261,7 @@ namespace FrsPlugin
                         Data = bytes,
                         Confidence = face.threshold,
                         FaceHandle = face.faceHandle,
+                        ClientHandle = _frs.Handle,
                         TimeStamp = data.Timestamp,
                         VendorName = VendorName,
                         Version = Version,

@@ -86,6 +86,7 @@ namespace NeuralNetworkOCR
 		/// </summary>
 		public static Bitmap ConvertToGrayscale(Bitmap b)
 		{
+			Bitmap source = b;
 			if (b.PixelFormat != PixelFormat.Format24bppRgb)
 			{
 				FormatImageTo24Bit(ref b);
@@ -139,6 +140,9 @@ namespace NeuralNetworkOCR
 
 			newBitmap.UnlockBits(dataDst);
 			b.UnlockBits(dataSrc);
+			// The 24-bit copy made above is released.
+			if (b != source)
+				b.Dispose();
 
 			return newBitmap;
 		}
@@ -149,6 +153,7 @@ namespace NeuralNetworkOCR
 		/// </summary>
 		public static Bitmap ConvertToBW(Bitmap b)
 		{
+			Bitmap source = b;
 			if ((b.PixelFormat != PixelFormat.Format24bppRgb) && (b.PixelFormat != PixelFormat.Format8bppIndexed))
 			{
 				FormatImageTo24Bit(ref b);
@@ -218,11 +223,15 @@ namespace NeuralNetworkOCR
 
 			newBitmap.UnlockBits(dataDst);
 			b.UnlockBits(dataSrc);
+			// The 24-bit copy made above is released.
+			if (b != source)
+				b.Dispose();
 			return newBitmap;
 		}
 
 		public static Bitmap ConvertToInvert(Bitmap b)
 		{
+			Bitmap source = b;
 			if ((b.PixelFormat != PixelFormat.Format24bppRgb) && (b.PixelFormat != PixelFormat.Format8bppIndexed))
 			{
 				FormatImageTo24Bit(ref b);
@@ -298,6 +307,9 @@ namespace NeuralNetworkOCR
 
 			newBitmap.UnlockBits(dataDst);
 			b.UnlockBits(dataSrc);
+			// The 24-bit copy made above is released.
+			if (b != source)
+				b.Dispose();
 			return newBitmap;
 		}
 

@@ -22,8 +22,9 @@ namespace Dranetec.FRsdk.Face {
     /// you won't want to to use this unless you enhance the SDK yourself
     ///</summary>
     unsafe public TrackerLocation(std.z *id_, global::FRsdk.Face.Location *location_) {
-	  // The string object keeps its capacity 20 bytes in; at 16 or more the text is on the heap.
-	  if (16 <= *(int*)((int)id_+20)) {
+	  // The string object keeps its capacity, a size_t, after its 16-byte buffer and its size (20
+	  // bytes in for 32 bits); at 16 or more the text is on the heap.
+	  if (16 <= (long)*(IntPtr*)((byte*)id_ + 16 + IntPtr.Size)) {
 		// Heap case: the first word of the object points to the characters.
 		id = new String(*(sbyte **)id_);
 	  } else {
