@@ -34,6 +34,9 @@ namespace DRAREREX.GUI
             notifyIcon = new NotifyIcon { Visible = true };
             notifyIcon.DoubleClick += (s, e) => { Show(); Activate(); };
             Controls.Add(_log);
+            // The window exists before anything can log from another thread, so WriteLine hands
+            // every such line to this thread, also while the window is first shown.
+            CreateHandle();
             Logger.Logger.Instance.Add(this);
         }
 
