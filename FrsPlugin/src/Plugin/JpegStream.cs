@@ -6,7 +6,7 @@ namespace Plugin
 {
     public class JpegStream
     {
-        private ImageCodecInfo _jgpEncoder;
+        private ImageCodecInfo _jpgEncoder;
         private Encoder _encoder = Encoder.Quality;
         private EncoderParameters _jpgEncoderParameters = new EncoderParameters(1);
         /// <summary>
@@ -15,12 +15,12 @@ namespace Plugin
         /// </summary>
         public JpegStream(long jpegQuality)
         {
-            _jgpEncoder = getEncoder(ImageFormat.Jpeg);
+            _jpgEncoder = getEncoder(ImageFormat.Jpeg);
             _jpgEncoderParameters.Param[0] = new EncoderParameter(_encoder, jpegQuality);
         }
         public void Write(MemoryStream ms, Image img)
         {
-            img.Save(ms, _jgpEncoder, _jpgEncoderParameters);
+            img.Save(ms, _jpgEncoder, _jpgEncoderParameters);
         }
         /// <summary>
         /// Searches the decoder list; JPEG decoding and encoding share a FormatID, so the codec

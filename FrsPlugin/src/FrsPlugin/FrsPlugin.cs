@@ -42,7 +42,7 @@ namespace FrsPlugin
         /// Aspect ratio of the size limit, 1600/1200 = 1.333. Wider images are scaled by width and
         /// taller ones by height.
         /// </summary>
-        private readonly double k = (double)MAX_WIDTH / (double)MAX_HEIGHT;
+        private readonly double maxAspectRatio = (double)MAX_WIDTH / MAX_HEIGHT;
 
         public FrsPlugin()
         {
@@ -206,9 +206,9 @@ namespace FrsPlugin
             if ((source.Width > MAX_WIDTH) || (source.Height > MAX_HEIGHT))
             {
                 int width = 0, height = 0;
-                double ratio = (double)source.Width / (double)source.Height;
-                if (ratio > k)
-                {   // ratio wider then K (image is a wide)
+                double ratio = (double)source.Width / source.Height;
+                if (ratio > maxAspectRatio)
+                {   // wider than the limits (image is a wide)
                     width = Math.Min(MAX_WIDTH, source.Width);
                     height = (int)(width / ratio);
                 }
