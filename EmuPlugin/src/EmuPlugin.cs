@@ -42,8 +42,7 @@ namespace EmuPlugin
         {
             // Random.Next excludes the upper bound, so values run from 0.50 to 0.94 in steps of
             // 0.01; a similarity above 0.94 never reports a match.
-            var value = _rng.Next(MIN_RANDOM_VALUE, MAX_RANDOM_VALUE) / (double)100;
-            return value;
+            return _rng.Next(MIN_RANDOM_VALUE, MAX_RANDOM_VALUE) / (double)100;
         }
 
         public FirResult CompleteCreateFir(Guid id, bool isRequest)
@@ -62,8 +61,8 @@ namespace EmuPlugin
                 }
                 // The list is kept sorted by descending confidence, so the first entry is the best
                 // template.
-                var firResult = firs.First();
-                return new FirResult(firResult, firResult.Data);
+                var bestFir = firs.First();
+                return new FirResult(bestFir, bestFir.Data);
             }
 
             return null;
