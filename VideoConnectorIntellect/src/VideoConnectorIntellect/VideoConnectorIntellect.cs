@@ -29,7 +29,7 @@ namespace VideoConnectorIntellect
         public void Setup(Guid id, String settings) {
             Id = id;
             
-            Match m = rx.Match(settings);
+            Match m = settingsPattern.Match(settings);
             if (m.Success)
             {
                 String ip = m.Groups["ip"].Value;
@@ -83,11 +83,11 @@ namespace VideoConnectorIntellect
         }
 
         #endregion
-        #region actual Intellect video recevier
+        #region actual Intellect video receiver
 
         private IntellectVideoReceiver _videoReceiver = new IntellectVideoReceiver();
 
-        private readonly Regex rx = new Regex(@"(?<ip>([0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3})):(?<id>(.+)):(?<cam_id>(.+))");
+        private readonly Regex settingsPattern = new Regex(@"(?<ip>([0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3})):(?<id>(.+)):(?<cam_id>(.+))");
         
         private readonly Version version = new Version(4, 8, 0, 0);
         private const String vendorName = "INTELLECT";
@@ -136,7 +136,7 @@ namespace VideoConnectorIntellect
             // The face guid is read from the subtitle's source type, and new Guid throws if that
             // text is not a guid.
             Msg msg = new Msg(args.Subtitle);
-            ImageData evargs = new ImageData
+            ImageData imageData = new ImageData
             {
                 Image = new Bitmap(args.ImageBitmap),
                 Time = args.Timestamp,
@@ -146,11 +146,11 @@ namespace VideoConnectorIntellect
             // neither set.
             if (msg.ContainsParam(FIR_DATA_PARAM))
             {
-                evargs.FirData = msg.GetParamAsByteArray(FIR_DATA_PARAM);
-                evargs.Quality = msg.GetParamAsDouble(CONFIDENCE_PARAM);
+                imageData.FirData = msg.GetParamAsByteArray(FIR_DATA_PARAM);
+                imageData.Quality = msg.GetParamAsDouble(CONFIDENCE_PARAM);
             }
 
-            CSU.Call(this, OnFaceCapture, evargs);
+            CSU.Call(this, OnFaceCapture, imageData);
         }
 
         #endregion
