@@ -33,7 +33,7 @@ namespace Dranetec8Plugin
         private Dranetec.FRsdk.Portrait.Analyzer _analyzer;
         private Dranetec.FRsdk.ISO_19794_5.FullFrontal.Test _frontalTest;
         private Dranetec.FRsdk.Face.Finder _faceFinder;
-        private Dranetec.FRsdk.Eyes.Finder _eysFinder;
+        private Dranetec.FRsdk.Eyes.Finder _eyesFinder;
         private Dranetec.FRsdk.FacialMatchingEngine _matcher;
         private Dranetec.FRsdk.FIRBuilder _builder;
         private Dranetec.FRsdk.Configuration _cfg;
@@ -65,7 +65,7 @@ namespace Dranetec8Plugin
             _generator = new FirGenerator(_cfg);
             _analyzer = new Dranetec.FRsdk.Portrait.Analyzer(_cfg);
             _frontalTest = new Dranetec.FRsdk.ISO_19794_5.FullFrontal.Test(_cfg);
-            _eysFinder = new Dranetec.FRsdk.Eyes.Finder(_cfg);
+            _eyesFinder = new Dranetec.FRsdk.Eyes.Finder(_cfg);
             _faceFinder = new Dranetec.FRsdk.Face.Finder(_cfg);
             _matcher = new Dranetec.FRsdk.FacialMatchingEngine(_cfg);
             _builder = new Dranetec.FRsdk.FIRBuilder(_cfg);
@@ -333,7 +333,7 @@ namespace Dranetec8Plugin
 
                 foreach (Dranetec.FRsdk.Face.Location loc in _faceFinder.find(image))
                 {
-                    Dranetec.FRsdk.Eyes.Location[] locEyes = _eysFinder.find(image, loc);
+                    Dranetec.FRsdk.Eyes.Location[] locEyes = _eyesFinder.find(image, loc);
                     for (int i = 0; i < locEyes.Length; i++)
                     {
                         Dranetec.FRsdk.Eyes.Location el = locEyes[i];
