@@ -18,8 +18,8 @@ using Drarerex.FaceRecognition.Common.Facade;
 using Drarerex.FaceService.Contract.FaceExceptions;
 using Recognition.Setting;
 using RecognitionServer;
-using RecognitionServer.DomanObject;
-using RecognitionServer.DomanObject.Mappers;
+using RecognitionServer.DomainObject;
+using RecognitionServer.DomainObject.Mappers;
 using System.Reflection;
 
 namespace FaceRecognitionProxy {

@@ -1,6 +1,6 @@
 using System;
 
-namespace RecognitionServer.DomanObject
+namespace RecognitionServer.DomainObject
 {
     public class DrarerexBaseObject
     {

@@ -1,6 +1,6 @@
 using DRAREREX.Misc;
 
-namespace RecognitionServer.DomanObject.Mappers {
+namespace RecognitionServer.DomainObject.Mappers {
     /// <summary>
     /// Base for turning a core message into a domain object. Subclasses build the instance, and
     /// this class fills the common identity fields.

@@ -1,7 +1,7 @@
-using FaceRecognitionProxy.DomanObject; 
+using FaceRecognitionProxy.DomainObject; 
 using DRAREREX.Misc;
 
-namespace RecognitionServer.DomanObject.Mappers
+namespace RecognitionServer.DomainObject.Mappers
 {
  public class FaceServerMsgMapper : AbstactMsgMapper<FaceServer>
  {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace RecognitionServer.DomanObject
+namespace RecognitionServer.DomainObject
 {
     public class CamDrarerexBaseObject : DrarerexBaseObject
     {

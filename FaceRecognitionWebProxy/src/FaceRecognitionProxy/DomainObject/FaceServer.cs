@@ -1,9 +1,9 @@
-namespace FaceRecognitionProxy.DomanObject
+namespace FaceRecognitionProxy.DomainObject
 {
  /// <summary>
  /// Url is the address sent to reporting endpoints as Server.Address.
  /// </summary>
- public class FaceServer : RecognitionServer.DomanObject.DrarerexBaseObject
+ public class FaceServer : RecognitionServer.DomainObject.DrarerexBaseObject
  {
   public string Url;
 

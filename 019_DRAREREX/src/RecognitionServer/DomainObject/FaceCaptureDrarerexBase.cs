@@ -1,6 +1,6 @@
-using RecognitionServer.DomanObject;
+using RecognitionServer.DomainObject;
 
-namespace RecognitionServer.DomanObject {
+namespace RecognitionServer.DomainObject {
     public class FaceCaptureDrarerexBase : DrarerexBaseObject {
         /// <summary>
         /// Sets the back-reference before registering with the camera, so the camera receives a

@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace FaceRecognitionProxy.Client
 {
- class DRAREREXRecognitonClient : DRAREREX.Clients.Implementation.DRAREREXClient
+ class DRAREREXRecognitionClient : DRAREREX.Clients.Implementation.DRAREREXClient
  {
   private const int TRY_COUNT = 10;
   private const int DELAY_MILLISECONDS = 500;
@@ -19,7 +19,7 @@ namespace FaceRecognitionProxy.Client
   /// endpoint after another; a failure on one endpoint is raised through OnError and the loop goes
   /// on to the next.
   /// </summary>
-  public void Setup(DomanObject.FaceServer[] faceServers)
+  public void Setup(DomainObject.FaceServer[] faceServers)
   {
    var clientSection = ConfigurationManager.GetSection(SECTION_NAME) as ClientSection;
    foreach (var endPoint in clientSection.Endpoints.Cast<ChannelEndpointElement>())
@@ -28,8 +28,7 @@ namespace FaceRecognitionProxy.Client
     {
      // Each try creates a new ConfigurationServiceClient through setup, so a failed channel is
      // never used again.
-     Action action = () => setup(faceServers, endPoint.Name);
-     safeAction(action);
+     safeAction(() => setup(faceServers, endPoint.Name));
     }
     catch (Exception e)
     {
@@ -38,10 +37,10 @@ namespace FaceRecognitionProxy.Client
    }
   }
 
-  private void setup(DomanObject.FaceServer[] faceServers, string endPointName)
+  private void setup(DomainObject.FaceServer[] faceServers, string endPointName)
   {
    Trace.TraceInformation("Connect via endpoint: {0} ...", endPointName);
-   var c = new ConfigurationServiceClient(endPointName);
+   var client = new ConfigurationServiceClient(endPointName);
    var configuration = new DRAREREX.Reporting.FacePlugin.Settings.FaceConfiguration();
    // Server.Name is left unset here; only Address and Id are filled from FaceServer.Url and
    // FaceServer.Name.
@@ -54,12 +53,12 @@ namespace FaceRecognitionProxy.Client
    // The channel is closed after the push, or aborted when the push fails.
    try
    {
-    c.Apply(SERVICE_KEY, configuration);
-    c.Close();
+    client.Apply(SERVICE_KEY, configuration);
+    client.Close();
    }
    catch
    {
-    c.Abort();
+    client.Abort();
     throw;
    }
    Trace.TraceInformation("Setup apply ok via endpoint :{0} !", endPointName);

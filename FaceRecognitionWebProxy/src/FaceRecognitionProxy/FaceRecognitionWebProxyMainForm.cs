@@ -1,11 +1,11 @@
 using FaceRecognitionProxy.Client;
-using FaceRecognitionProxy.DomanObject;
+using FaceRecognitionProxy.DomainObject;
 using FaceRecognitionProxy.GlobalSetting;
 using DRAREREX.Clients.Interface;
 using DRAREREX.GUI;
 using DRAREREX.Logger;
 using DRAREREX.Misc;
-using RecognitionServer.DomanObject.Mappers;
+using RecognitionServer.DomainObject.Mappers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,7 +22,7 @@ namespace FaceRecognitionProxy
   /// Server set for each client, created in SetupClient; the update and delete handlers index it
   /// directly and throw if the client was never set up.
   /// </summary>
-  private readonly Dictionary<DRAREREXRecognitonClient, HashSet<FaceServer>> _servers = new Dictionary<DRAREREXRecognitonClient, HashSet<FaceServer>>();
+  private readonly Dictionary<DRAREREXRecognitionClient, HashSet<FaceServer>> _servers = new Dictionary<DRAREREXRecognitionClient, HashSet<FaceServer>>();
 
   public FaceRecognitionWebProxyMainForm()
   {
@@ -32,9 +32,9 @@ namespace FaceRecognitionProxy
   protected override void RegisterMessageHandlers()
   {
    base.RegisterMessageHandlers();
-   RegisterMessage<DRAREREXRecognitonClient>(RecognitionServerConst.UPDATE_FACE_RECOGNITION, updateFaceRecognitionAction);
-   RegisterMessage<DRAREREXRecognitonClient>(RecognitionServerConst.DELETE_FACE_RECOGNITION, deleteFaceRecognitionAction);
-   RegisterMessage<DRAREREXRecognitonClient>(RecognitionServerConst.SETUP_COMPLETE, setupCompleteAction);
+   RegisterMessage<DRAREREXRecognitionClient>(RecognitionServerConst.UPDATE_FACE_RECOGNITION, updateFaceRecognitionAction);
+   RegisterMessage<DRAREREXRecognitionClient>(RecognitionServerConst.DELETE_FACE_RECOGNITION, deleteFaceRecognitionAction);
+   RegisterMessage<DRAREREXRecognitionClient>(RecognitionServerConst.SETUP_COMPLETE, setupCompleteAction);
   }
 
   protected override int CoreObjectPort
@@ -46,7 +46,7 @@ namespace FaceRecognitionProxy
   {
    try
    {
-    var client = new DRAREREXRecognitonClient();
+    var client = new DRAREREXRecognitionClient();
     client.Create(msg.SourceType, msg.SourceId, msg.GetParam("name"));
     client.OnError += client_OnError;
     return client;
@@ -66,7 +66,7 @@ namespace FaceRecognitionProxy
 
   protected override void SetupClient(IITVClient client, Msg msg)
   {
-   var reportFaceClient = client as DRAREREXRecognitonClient;
+   var reportFaceClient = client as DRAREREXRecognitionClient;
    if (reportFaceClient != null)
    {
     // Replaces any earlier set, so setting a client up again clears its servers until the core
@@ -83,14 +83,14 @@ namespace FaceRecognitionProxy
   {
   }
 
-  private void updateFaceRecognitionAction(DRAREREXRecognitonClient client, Msg msg)
+  private void updateFaceRecognitionAction(DRAREREXRecognitionClient client, Msg msg)
   {
    var server = _faceServerDrarerexBaseObjectMapper.Load(msg);
    // The HashSet uses FaceServer's own equality; a newly loaded object only matches an existing
    // entry if that equality compares by value.
    _servers[client].Add(server);
   }
-  private void deleteFaceRecognitionAction(DRAREREXRecognitonClient client, Msg msg)
+  private void deleteFaceRecognitionAction(DRAREREXRecognitionClient client, Msg msg)
   {
    var server = _faceServerDrarerexBaseObjectMapper.Load(msg);
    // Remove needs the same equality as Add to find the entry.
@@ -100,7 +100,7 @@ namespace FaceRecognitionProxy
    setupCompleteAction(client, msg);
   }
 
-  private void setupCompleteAction(DRAREREXRecognitonClient client, Msg msg)
+  private void setupCompleteAction(DRAREREXRecognitionClient client, Msg msg)
   {
    HashSet<FaceServer> servers;
    // Clients that were never set up are skipped without a push.
