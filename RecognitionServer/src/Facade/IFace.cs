@@ -1,7 +1,7 @@
 namespace RecognitionServer.Facade
 {
     /// <summary>
-    /// Создает DRAREREX-сервера для коммуникации по IP с внешними источниками. Каждый DRAREREX-сервер один раз инициализируется в конструкторе IRecongnitionModule.
+    /// Создает DRAREREX-сервера для коммуникации по IP с внешними источниками. Каждый DRAREREX-сервер один раз инициализируется в конструкторе IRecognitionModule.
     /// Жизненный цикл компонента: STARTED->STOP->STARTED->......->STOP. Если достигнут STOP, то больше не запускается.
     /// </summary>
     public interface IFace : DRAREREX.Misc.IErrorReporter

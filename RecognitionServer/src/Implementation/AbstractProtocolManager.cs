@@ -128,7 +128,7 @@ namespace RecognitionServer.Implementation
             CSU.Call(this, OnGet, e.Data);
         }
 
-        private void callOnGetSearchResultData(object sebder, ContainingEventArgs<DataResult<SearchResultItem>> e)
+        private void callOnGetSearchResultData(object sender, ContainingEventArgs<DataResult<SearchResultItem>> e)
         {
             CSU.Call(this, OnGetSearchResultData, e.Data);
         }
