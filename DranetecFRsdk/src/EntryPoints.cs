@@ -4,7 +4,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 
-internal partial class Module1
+internal partial class EntryPoints
 {
 	/// <summary>
 	/// FixedAddressValueType keeps this static at one address for the life of the application
@@ -1687,7 +1687,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?compare@FacialMatchingEngine@FRsdk@@QBE?AVComparison@span@31@ABVFIR@2@0@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe FRsdk.bg* FacialMatchingEngineCompare(FRsdk.FacialMatchingEngine* p0, FRsdk.bg* p1, FRsdk.FIR* p2, FRsdk.Population* p3);
+	internal static extern unsafe FRsdk.Comparison* FacialMatchingEngineCompare(FRsdk.FacialMatchingEngine* p0, FRsdk.Comparison* p1, FRsdk.FIR* p2, FRsdk.Population* p3);
 
 	/// <summary>
 	/// Compares two FIRs and returns a Score by value into p1.
@@ -1703,7 +1703,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?identify@FacialMatchingEngine@FRsdk@@QBE?AVImposter@identification@3@ABVFIR@2@ABVPopulation@2@ABVScore@2@I@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe FRsdk.bh* FacialMatchingEngineIdentify(FRsdk.FacialMatchingEngine* p0, FRsdk.bh* p1, FRsdk.FIR* p2, FRsdk.Population* p3, FRsdk.Score* p4, uint p5);
+	internal static extern unsafe FRsdk.Imposter* FacialMatchingEngineIdentify(FRsdk.FacialMatchingEngine* p0, FRsdk.Imposter* p1, FRsdk.FIR* p2, FRsdk.Population* p3, FRsdk.Score* p4, uint p5);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??2@YAPAXI@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
