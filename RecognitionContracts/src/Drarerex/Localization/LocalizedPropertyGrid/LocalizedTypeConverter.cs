@@ -19,7 +19,7 @@ namespace Drarerex.Localization.LocalizedPropertyGrid
         /// Built once in the constructor, so the dropdown list holds the descriptions in the same
         /// order as the pairs.
         /// </summary>
-        private readonly StandardValuesCollection _standartValue;
+        private readonly StandardValuesCollection _standardValues;
 
         /// <summary>
         /// Инициализация нового экземпляра класса <see cref="Drarerex.Localization.LocalizedPropertyGrid.LocalizedTypeConverter"/>.
@@ -28,7 +28,7 @@ namespace Drarerex.Localization.LocalizedPropertyGrid
         public LocalizedTypeConverter(params KeyValuePair<string, string>[] typeParam)
         {
             _params = typeParam;
-            _standartValue = new StandardValuesCollection(_params.Select(s => s.Value).ToArray());
+            _standardValues = new StandardValuesCollection(_params.Select(s => s.Value).ToArray());
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Drarerex.Localization.LocalizedPropertyGrid
         /// <returns>Коллекция значений.</returns>
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            return _standartValue;
+            return _standardValues;
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace Drarerex.Localization.LocalizedPropertyGrid.XmlProperty
     /// <summary>
     /// Предоставляет подробную информацию о определенном свойства.
     /// </summary>
-    public class XmlProperyProperty
+    public class XmlPropertyProperty
     {
         /// <summary>
         /// Имя свойства.

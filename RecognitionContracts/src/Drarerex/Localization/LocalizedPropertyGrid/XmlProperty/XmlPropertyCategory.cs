@@ -18,7 +18,7 @@ namespace Drarerex.Localization.LocalizedPropertyGrid.XmlProperty
         /// <summary>
         /// Свойств множество.
         /// </summary>
-        [XmlArray, XmlArrayItem(Type = typeof(XmlProperyProperty), ElementName = "Property")]
-        public XmlProperyProperty[] Properties { get; set; }
+        [XmlArray, XmlArrayItem(Type = typeof(XmlPropertyProperty), ElementName = "Property")]
+        public XmlPropertyProperty[] Properties { get; set; }
     }
 }
