@@ -3,7 +3,7 @@ using DRAREREX.Misc;
 
 namespace RecognitionServer.DomainObject.Mappers
 {
- public class FaceServerMsgMapper : AbstactMsgMapper<FaceServer>
+ public class FaceServerMsgMapper : AbstractMsgMapper<FaceServer>
  {
   private const string IP_ADDRESS = "ip_address";
   private const string PATH_FORMAT = "http://{0}:8000/Face/RecognitionService";

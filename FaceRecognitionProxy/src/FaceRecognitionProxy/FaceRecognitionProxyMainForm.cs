@@ -56,10 +56,10 @@ namespace FaceRecognitionProxy {
 
         protected override void RegisterMessageHandlers() {
             base.RegisterMessageHandlers();
-            RegisterMessage<DRAREREXRecognitonClient>(RecognitionServerConst.UPDATE_CAM_ACTION, updateCamAction);
-            RegisterMessage<DRAREREXRecognitonClient>(RecognitionServerConst.DELETE_CAM_ACTION, deleteCamAction);
-            RegisterMessage<DRAREREXRecognitonClient>(RecognitionServerConst.UPDATE_CAM_FACECAPTURE, updateFaceCaptureAction);
-            RegisterMessage<DRAREREXRecognitonClient>(RecognitionServerConst.DELETE_CAM_FACECAPTURE, deleteFaceCaptureAction);
+            RegisterMessage<DRAREREXRecognitionClient>(RecognitionServerConst.UPDATE_CAM_ACTION, updateCamAction);
+            RegisterMessage<DRAREREXRecognitionClient>(RecognitionServerConst.DELETE_CAM_ACTION, deleteCamAction);
+            RegisterMessage<DRAREREXRecognitionClient>(RecognitionServerConst.UPDATE_CAM_FACECAPTURE, updateFaceCaptureAction);
+            RegisterMessage<DRAREREXRecognitionClient>(RecognitionServerConst.DELETE_CAM_FACECAPTURE, deleteFaceCaptureAction);
         }
 
         protected override int CoreObjectPort {
@@ -70,7 +70,7 @@ namespace FaceRecognitionProxy {
         /// The client is named from the message's "name" parameter.
         /// </summary>
         protected override IITVClient CreateClient(Msg msg) {
-            DRAREREXRecognitonClient client = new DRAREREXRecognitonClient();
+            DRAREREXRecognitionClient client = new DRAREREXRecognitionClient();
             client.Create(msg.SourceType, msg.SourceId, msg.GetParam("name"));
 
             return client;
@@ -82,9 +82,9 @@ namespace FaceRecognitionProxy {
         /// overriding anything in the XML.
         /// </summary>
         protected override void SetupClient(IITVClient client, Msg msg) {
-            DRAREREXRecognitonClient fsc = client as DRAREREXRecognitonClient;
+            DRAREREXRecognitionClient recognitionClient = client as DRAREREXRecognitionClient;
 
-            if (fsc != null) {
+            if (recognitionClient != null) {
                 string encodedSettings = msg.GetParam(RecognitionServerConst.SETTING_PARAM_NAME);
                 string settings = StringEncoder.DecodeBase64(encodedSettings);
                 ModuleSetting moduleSettings = ModuleSetting.FromXml(settings);
@@ -97,9 +97,9 @@ namespace FaceRecognitionProxy {
                 try {
                     // Setup can throw the licence fault that the service contract declares. In
                     // that case no RUNNING message is sent.
-                    fsc.Setup(moduleSettings);
+                    recognitionClient.Setup(moduleSettings);
 
-                    RecognitionServerInfo serverInfo = fsc.GetServerInfo();
+                    RecognitionServerInfo serverInfo = recognitionClient.GetServerInfo();
 
                     //Работа началась
                     Msg newMsg = new Msg(msg.SourceType, msg.SourceId, RecognitionServerConst.RUNNING);
@@ -108,8 +108,8 @@ namespace FaceRecognitionProxy {
                     // shown as the unlimited string.
                     string info =
                         string.Format(Resources.ServerInfoFormat, serverInfo.Vendor, serverInfo.Version,
-                                      serverInfo.MaxFirs == -1 ? Resources.UnilimitedString : serverInfo.MaxFirs.ToString(),
-                                      serverInfo.ValidThru == DateTime.MaxValue ? Resources.UnilimitedString : serverInfo.ValidThru.ToString());
+                                      serverInfo.MaxFirs == -1 ? Resources.UnlimitedString : serverInfo.MaxFirs.ToString(),
+                                      serverInfo.ValidThru == DateTime.MaxValue ? Resources.UnlimitedString : serverInfo.ValidThru.ToString());
                     
                     newMsg.SetParam(RecognitionServerConst.ADD_INFO, info);
                     SendMsgToCore(newMsg);
@@ -141,14 +141,14 @@ namespace FaceRecognitionProxy {
         /// An existing entry with the same id is overwritten, so repeated updates replace the
         /// cached camera.
         /// </summary>
-        private void updateCamAction(DRAREREXRecognitonClient client, Msg msg) {
+        private void updateCamAction(DRAREREXRecognitionClient client, Msg msg) {
             CamDrarerexBaseObject cam = _camMapper.Load(msg);
             if (cam != null) {
                 _cams[cam.Id] = cam;
             }
         }
 
-        private void deleteCamAction(DRAREREXRecognitonClient client, Msg msg) {
+        private void deleteCamAction(DRAREREXRecognitionClient client, Msg msg) {
             CamDrarerexBaseObject cam = _camMapper.Load(msg);
 
             if (cam != null) {
@@ -167,7 +167,7 @@ namespace FaceRecognitionProxy {
             }
         }
 
-        private void updateFaceCaptureAction(DRAREREXRecognitonClient client, Msg msg) {
+        private void updateFaceCaptureAction(DRAREREXRecognitionClient client, Msg msg) {
             FaceCaptureDrarerexBase faceCapture = _faceCaptureDrarerexBaseObjectMapper.Load(msg);
             CamDrarerexBaseObject cam;
 
@@ -191,7 +191,7 @@ namespace FaceRecognitionProxy {
             }
         }
 
-        private void deleteFaceCaptureAction(DRAREREXRecognitonClient client, Msg msg) {
+        private void deleteFaceCaptureAction(DRAREREXRecognitionClient client, Msg msg) {
             FaceCaptureDrarerexBase faceCapture = _faceCaptureDrarerexBaseObjectMapper.Load(msg);
 
             if (faceCapture != null) {

@@ -5,7 +5,7 @@ namespace RecognitionServer.DomainObject.Mappers {
     /// Base for turning a core message into a domain object. Subclasses build the instance, and
     /// this class fills the common identity fields.
     /// </summary>
-    public abstract class AbstactMsgMapper<T> where T : DrarerexBaseObject {
+    public abstract class AbstractMsgMapper<T> where T : DrarerexBaseObject {
         private const string DRAREREX_ID_PARAM = "id";
         private const string DRAREREX_NAME_PARAM = "name";
         private const string GUID_ID_PARAM = "guid";
@@ -29,7 +29,7 @@ namespace RecognitionServer.DomainObject.Mappers {
         }
     }
 
-    public class CamMsgMapper : AbstactMsgMapper<CamDrarerexBaseObject> {
+    public class CamMsgMapper : AbstractMsgMapper<CamDrarerexBaseObject> {
         private const string IP_PARAM = "core_ip_address";
 
         protected override CamDrarerexBaseObject DoLoad(Msg msg) {
@@ -41,7 +41,7 @@ namespace RecognitionServer.DomainObject.Mappers {
         }
     }
 
-    public class FaceCaptureMsgMapper : AbstactMsgMapper<FaceCaptureDrarerexBase> {
+    public class FaceCaptureMsgMapper : AbstractMsgMapper<FaceCaptureDrarerexBase> {
         /// <summary>
         /// Every face capture gets the same plugin name, whatever the message says.
         /// </summary>

@@ -17,6 +17,6 @@ namespace FaceRecognitionProxy.Properties
         /// </summary>
         internal static string ServerInfoFormat => resourceManager.GetString("ServerInfoFormat", Culture);
 
-        internal static string UnilimitedString => resourceManager.GetString("UnilimitedString", Culture);
+        internal static string UnlimitedString => resourceManager.GetString("UnlimitedString", Culture);
     }
 }

@@ -10,7 +10,7 @@ using WCFRecognitionServer.WCF;
 
 namespace FaceRecognitionProxy.Client
 {
-    class DRAREREXRecognitonClient : DRAREREXClient
+    class DRAREREXRecognitionClient : DRAREREXClient
     {
         public void Setup(ModuleSetting settings)
         {
