@@ -22,8 +22,8 @@ namespace Dranetec8Plugin
         {
             get { return _maxImagesPerProtocol; }
             // Clamps out-of-range input instead of rejecting it, so 0 or negatives become 1 and 30
-            // becomes 20; the lower bound is the literal 1, not MIN_IMAGES.
-            set { _maxImagesPerProtocol = Math.Max(1, Math.Min(MAX_IMAGES, value)); }
+            // becomes 20.
+            set { _maxImagesPerProtocol = Math.Max(MIN_IMAGES, Math.Min(MAX_IMAGES, value)); }
         }
 
         [PluginParameter]
