@@ -60,7 +60,7 @@ namespace WCFRecognitionServer.WCF
             manager.Add(requestData);
             manager.CompleteAdd(requestData);
             if(error.Error != null)
-                throw makeExeception<RequestFault>(error.Error);
+                throw makeException<RequestFault>(error.Error);
         }
 
         public void Cancel(Guid requestId)

@@ -45,7 +45,7 @@ namespace WCFRecognitionServer.WCF
             }
         }
 
-        private FaultException<T> makeExeception<T>(Exception ex)
+        private FaultException<T> makeException<T>(Exception ex)
             where T : FaceServiceFault, new()
         {
             string reason = DRAREREX.Misc.ExceptionHelper.ToString(ex);
@@ -76,7 +76,7 @@ namespace WCFRecognitionServer.WCF
             }
             catch (Exception ex)
             {
-                throw makeExeception<TDefaultException>(ex);
+                throw makeException<TDefaultException>(ex);
             }
         }
 
