@@ -371,8 +371,7 @@ namespace Dranetec8Plugin
                 // template; callers treat null as a bad or skipped template.
                 using (MemoryStream stream = new MemoryStream(fir.Data))
                 {
-                    Dranetec.FRsdk.FIR result = _builder.build(stream);
-                    return result;
+                    return _builder.build(stream);
                 }
             }
             catch (Exception ex)

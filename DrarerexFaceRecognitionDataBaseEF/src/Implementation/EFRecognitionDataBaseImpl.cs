@@ -199,8 +199,7 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
         private IQueryable<TDomainObject> getMasterQuery(FaceModelContainer model)
         {
             var objectSet = model.CreateObjectSet<TDomainObject>();
-            var masterQuery = objectSet.Where(o => o.server_id == _serverId);
-            return masterQuery;
+            return objectSet.Where(o => o.server_id == _serverId);
         }
 
         /// <summary>
