@@ -341,9 +341,9 @@ namespace Dranetec8Plugin
                         Dranetec.FRsdk.AnnotatedImage annotated =
                             new Dranetec.FRsdk.AnnotatedImage(image, el);
                         
-                        Dranetec.FRsdk.Portrait.Characteristics char1 = _analyzer.analyze(annotated);
+                        Dranetec.FRsdk.Portrait.Characteristics characteristics = _analyzer.analyze(annotated);
 
-                        Dranetec.FRsdk.ISO_19794_5.FullFrontal.Compliance comp = _frontalTest.assess(char1);
+                        Dranetec.FRsdk.ISO_19794_5.FullFrontal.Compliance comp = _frontalTest.assess(characteristics);
 
                         SampleInfo info = new SampleInfo(comp)
                         {

@@ -27,7 +27,7 @@ namespace Dranetec8Plugin
             // Checks compliance for null before any of its tests are read.
             ParameterHelper.CheckNull(compliance);
 
-            bool[] scores1 =
+            bool[] mandatoryScores =
             {
                 compliance.goodExposure(), compliance.goodGrayScaleProfile(), 
                 compliance.goodVerticalFacePosition(), compliance.horizontallyCenteredFace(), 
@@ -36,7 +36,7 @@ namespace Dranetec8Plugin
                 compliance.onlyOneFaceVisible(), compliance.resolution(), compliance.widthOfHead()
             };
 
-            bool[] scores2 = 
+            bool[] bestPracticeScores = 
             {
                 compliance.eyesGazeFrontalBestPractice(), 
                 compliance.eyesOpenBestPractice(),
@@ -51,8 +51,8 @@ namespace Dranetec8Plugin
 
             // Mandatory checks weigh 95% and best-practice checks 5%; for example, 13 of 13
             // mandatory and 3 of 9 best-practice passing gives 0.95 + 0.05*(1/3) ≈ 0.967.
-            Quality = getPositivePart(scores1) * MAJOR_QUALITY_PART + 
-                getPositivePart(scores2) * (1 - MAJOR_QUALITY_PART);
+            Quality = getPositivePart(mandatoryScores) * MAJOR_QUALITY_PART + 
+                getPositivePart(bestPracticeScores) * (1 - MAJOR_QUALITY_PART);
 
             Trace.TraceInformation(string.Format("Engine: {0}, Version: {1}, Quality: {2}"
                 , Dranetec8Plugin.VENDOR, Dranetec8Plugin.VERSION, Quality));
