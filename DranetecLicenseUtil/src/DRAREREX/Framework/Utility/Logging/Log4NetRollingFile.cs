@@ -133,10 +133,10 @@ namespace DRAREREX.Framework.Utility.Logging
             // under the logging lock, so no other thread's Info call meets the bare pattern.
             lock (lockLogging)
             {
-                string conversion2 = conversion.Info;
+                string infoPattern = conversion.Info;
                 conversion.Info = "%m";
                 Info(String.Format("{0}{1}{2}{1}{0}", onLine, Environment.NewLine, data));
-                conversion.Info = conversion2;
+                conversion.Info = infoPattern;
             }
         }
 
