@@ -270,10 +270,10 @@ namespace Drarerex.FaceRecognition.DataBase.EF.Implementation
 
             // Grouping by request adds one removed face for each matching link row. If a request
             // links to several cleaned protocols, its counter goes up by that many.
-            var svs = model.RequestsProtocolsLink.
+            var linksByRequest = model.RequestsProtocolsLink.
                 Where(w => idCriterion.Contains(w.comparison_id)).
                 GroupBy(g => g.Requests);
-            svs.ToList().ForEach(o =>
+            linksByRequest.ToList().ForEach(o =>
             {
                 // The new value is only set on the tracked entity here. It reaches the database
                 // when the caller saves the context.
