@@ -13,14 +13,14 @@ namespace Dranetec8Plugin
     internal class RawImage
         : Dranetec.FRsdk.Image, IDisposable
     {
-        #region codeButtonRegion data
+        #region Image data
 
         private IntPtr _data;
         private uint _width;
         private uint _height;
         private bool _color;
 
-        #endregion codeButtonRegion data
+        #endregion Image data
         #region Constructors
 
         public RawImage(Bitmap img, bool color)
