@@ -170,10 +170,10 @@ namespace RecognitionServer.Job
 		{
 			// Only a positive similarity counts as a match.
 			if (e.Similarity > 0) {
-				var r = new RecognitionResult {ComparisonId = e.Id, Similarity = e.Similarity};
-				_results.Add(r);
+				var match = new RecognitionResult {ComparisonId = e.Id, Similarity = e.Similarity};
+				_results.Add(match);
 				SearchState.FoundItems++;
-				CSU.Call(this, _foundDelegate, r);
+				CSU.Call(this, _foundDelegate, match);
 			}
 		}
 
@@ -185,10 +185,10 @@ namespace RecognitionServer.Job
 			SearchState.CheckedItems = i + _currentPage*PAGE_SIZE;
 			if (i > 0) {
 				SearchState.LastCheckedItemTime = _firs[i - 1].ProtocolTimestamp;
-				var p = SearchState.CheckedItems*PERCENTS/SearchState.TotalItems;
+				var percent = SearchState.CheckedItems*PERCENTS/SearchState.TotalItems;
 				// Progress is reported only when the whole percent changes.
-				if (p != _currentProgress) {
-					_currentProgress = p;
+				if (percent != _currentProgress) {
+					_currentProgress = percent;
 					CSU.Call(this, _progressDelegate, new RequestProgressArgs(Param.Fir.Id, SearchState));
 				}
 			}
