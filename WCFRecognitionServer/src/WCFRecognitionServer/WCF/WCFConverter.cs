@@ -180,13 +180,13 @@ namespace WCFRecognitionServer.WCF
                 result.Author = details.Author;
                 result.Criteria = result.Criteria.Add(XmlToCriteria(details.Criteria));
             }
-            var b = data.GetFirstDetail<Drarerex.FaceRecognition.Common.Facade.Bookmark>();
-            if (b != null)
+            var bookmark = data.GetFirstDetail<Drarerex.FaceRecognition.Common.Facade.Bookmark>();
+            if (bookmark != null)
             {
                 result.Bookmark = new Bookmark
                 {
-                    Comment = b.Comment,
-                    Tags = b.Tags
+                    Comment = bookmark.Comment,
+                    Tags = bookmark.Tags
                 };
             }
             // A live search state from the manager takes priority. Otherwise the status comes from
