@@ -53,8 +53,8 @@ namespace RecognitionServer.Facade
 			try
 			{
                 var loader = new PluginLoader(PluginsPath, true);
-				var p = loader.GetPluginInstances<IPluginSettings>(settingsDll);
-				if (p.Count > 0)
+				var settings = loader.GetPluginInstances<IPluginSettings>(settingsDll);
+				if (settings.Count > 0)
 				{
 					// Settings are stored as Base64-encoded XML; the first IPluginSettings type
 					// found decides how the XML is read.
@@ -62,7 +62,7 @@ namespace RecognitionServer.Facade
 
 					if ( xml != null  )
 					{
-						var ser = new XmlSerializer(p[0].GetType());
+						var ser = new XmlSerializer(settings[0].GetType());
 						using ( var reader = new StringReader( xml ) )
 							return ser.Deserialize( reader ) as IPluginSettings;
 					}
