@@ -99,8 +99,8 @@ namespace Drarerex.Localization.LocalizedPropertyGrid.XmlProperty
                 using (TextReader reader = new StreamReader(uri))
                 using (var xmlReader = XmlReader.Create(reader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
                 {
-                    var x = new XmlSerializer(typeof(XmlPropertyRoot));
-                    var root = (XmlPropertyRoot)x.Deserialize(xmlReader);
+                    var serializer = new XmlSerializer(typeof(XmlPropertyRoot));
+                    var root = (XmlPropertyRoot)serializer.Deserialize(xmlReader);
                     if (root != null && root.Modules != null && root.Modules.Length > 0)
                     {
                         // Module names are matched later against the ComponentType.Module.Name of
