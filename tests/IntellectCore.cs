@@ -36,12 +36,13 @@ namespace FaceRecognition.Tests
         }
 
         /// <summary>
-        /// Ends the mono program that a test's xvfb-run runs, with the program's children; xvfb-run
-        /// then exits and stops its own X server.
+        /// Ends the mono program that a test's xvfb-run runs, with the program's children, and waits
+        /// until they have ended (a server's port is free only then); xvfb-run then exits and stops
+        /// its own X server.
         /// </summary>
         public static void EndUnderXvfb(Process wrapper)
         {
-            Process.Start("bash", $"-c \"kill $(pgrep -P {wrapper.Id} -x mono) $(pgrep -P $(pgrep -P {wrapper.Id} -x mono))\"").WaitForExit();
+            Process.Start("bash", $"-c \"p=$(pgrep -P {wrapper.Id} -x mono; pgrep -P $(pgrep -P {wrapper.Id} -x mono)); kill $p; for i in $p; do while ps -o stat= -p $i | grep -qv Z; do sleep 0.1; done; done\"").WaitForExit(20000);
             wrapper.WaitForExit(10000);
         }
 
