@@ -42,7 +42,7 @@ namespace FaceRecognition.Tests
         /// </summary>
         public static void EndUnderXvfb(Process wrapper)
         {
-            Process.Start("bash", $"-c \"p=$(pgrep -P {wrapper.Id} -x mono; pgrep -P $(pgrep -P {wrapper.Id} -x mono)); kill $p; for i in $p; do while ps -o stat= -p $i | grep -qv Z; do sleep 0.1; done; done\"").WaitForExit(20000);
+            Process.Start("bash", $"-c \"p=$(pgrep -P {wrapper.Id} -x mono; pgrep -P $(pgrep -P {wrapper.Id} -x mono)); kill $p; for i in $p; do while kill -0 $i 2>/dev/null; do sleep 0.1; done; done\"").WaitForExit(20000);
             wrapper.WaitForExit(10000);
         }
 
