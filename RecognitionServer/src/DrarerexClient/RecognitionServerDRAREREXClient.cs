@@ -267,9 +267,9 @@ namespace RecognitionServer.DrarerexClient
 		/// </summary>
 		private void sendAll<T>( T info, ContainingEventHandler<T> handler ) where T : ClientInfo
 		{
-			string[] clients;
+			List<string> clients;
 			lock( _clients )
-				clients = new List<string>( _clients ).ToArray();
+				clients = new List<string>( _clients );
 			foreach( string client in clients )
 			{
 				info.ClientId = client;
