@@ -1,7 +1,7 @@
-/* Stand-in for the native FRsdk face recognition engine under DranetecFRsdk's managed classes, which can't
- * be had here; built with gcc as libfrsdk.so next to DranetecFRsdk.dll. Flat functions over 8-bit
- * grey images (one byte a pixel, rows without padding), with the face finding and matching of
- * stubs/FaceImage; its correlate scores two templates. */
+/* Stand-in for the native FRsdk face recognition engine under DranetecFRsdk's managed classes,
+ * which can't be had here; built with gcc as libfrsdk.so next to DranetecFRsdk.dll. Flat functions
+ * over 8-bit grey images (one byte a pixel, rows without padding), with the face finding and
+ * matching of stubs/FaceImage; its correlate scores two templates. */
 #include <math.h>
 #include <stdlib.h>
 #include "../FaceImage/face_image.h"
